@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Callback that takes a single string.
+/// </summary>
+public delegate void CallStringback(string info); 

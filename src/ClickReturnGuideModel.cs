@@ -1,0 +1,66 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Tutorial step that points at the back button on the money bar.
+/// </summary>
+public class ClickReturnGuideModel : EventObserver, GuideModule, Module
+{
+    public GameObject onCreate()
+    {
+        Transform cameraParent = GameObject.Find("Camera").transform;
+        GameObject actionGameObject = GameObject.Find("Money").transform.FindChild("Back").gameObject;
+        Transform MoneyTransform = GameObject.Find("Money").transform;
+        // Shifts the overlay up by 319 units on y relative to the button; the other steps pass
+        // zero.
+        float scaleValue = 319;
+        return ViewTool.CreateButtonWindow(cameraParent, actionGameObject, new Vector3(0, scaleValue,0));
+    }
+
+    public void onOpen()
+    {
+      
+    }
+
+    public void onClose()
+    {
+
+    }
+
+    public  String getName()
+    {
+        return GuidesName.RETURN;
+    }
+
+    /// <summary>
+    /// No events are subscribed here, so handleEvent only runs if something else routes these
+    /// events to this object.
+    /// </summary>
+    public void subscribeEvents(EventSystem eventSystem)
+    {
+    }
+
+    public void handleEvent(EventObject eventObject)
+    {
+        switch (eventObject.m_eventId)
+        {
+            case EventId.CC_GUIDE_CLICK_OPEN_RETURN:
+                Debug.Log("CC_GUIDE_CLICK_OPEN_RETURN");
+                if (GuidesData.getSingleton().IsCanListen(GuidesState.ReturnState))
+                {
+                    GuideManager.getSingleton().openGuide(GuidesName.RETURN);
+                }
+                break;
+            case EventId.CC_GUIDE_CLICK_CLOSE_RETURN:
+                if (GuidesData.getSingleton().IsCanListen(GuidesState.ReturnState))
+                {
+                    Debug.Log("CC_GUIDE_CLICK_CLOSE_RETURN");
+                    GuideManager.getSingleton().closeGuide(GuidesName.RETURN);
+                    // Marking the stage done after closing means later return clicks leave the
+                    // tutorial alone.
+                    GuidesData.getSingleton().SetGuidesScript(GuidesState.ReturnState, true);
+                }
+                break;
+        }
+    }
+}

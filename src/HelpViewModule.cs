@@ -1,0 +1,30 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+using System.Drawing;
+using Color = UnityEngine.Color;
+
+/// <summary>
+/// Help page whose only control closes it.
+/// </summary>
+public class HelpViewModule : ViewModule
+{
+
+    public HelpViewModule(string path)
+        : base(path)
+    {
+    }
+
+    public override void OnCreate()
+    {
+
+        Dictionary<string, GameObject> Fu = ViewTool.collectAllGameObjects(LocalObject);
+        Fu["ColosButton"].GetComponent<UIButton>().onClick.Add(new EventDelegate(OnClickCloseButton));
+
+    }
+    void OnClickCloseButton()
+    {
+        Close();
+    }
+
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Values are implicit ordinals; keep the order stable.
+/// </summary>
+public enum ReportState{
+	WIN,FAIL,REWARD
+}
