@@ -32,12 +32,10 @@ public class ClickReturnGuideModel : EventObserver, GuideModule, Module
         return GuidesName.RETURN;
     }
 
-    /// <summary>
-    /// No events are subscribed here, so handleEvent only runs if something else routes these
-    /// events to this object.
-    /// </summary>
     public void subscribeEvents(EventSystem eventSystem)
     {
+        eventSystem.subscribeEvent(EventId.CC_GUIDE_CLICK_OPEN_RETURN, this);
+        eventSystem.subscribeEvent(EventId.CC_GUIDE_CLICK_CLOSE_RETURN, this);
     }
 
     public void handleEvent(EventObject eventObject)

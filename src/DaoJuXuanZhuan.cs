@@ -30,9 +30,7 @@ public class DaoJuXuanZhuan : MonoBehaviour {
 	// Update is called once per frame
     void Update()
     {
-        // The player's x is used as the y of the compared point (offset by this object's own y),
-        // so the test is not a plain distance to the player.
-        if ((this.transform.position - new Vector3(pl.transform.position.x, pl.transform.position.x + this.transform.position.y, pl.transform.position.z)).magnitude < 1.5f)
+        if ((this.transform.position - new Vector3(pl.transform.position.x, pl.transform.position.y + this.transform.position.y, pl.transform.position.z)).magnitude < 1.5f)
         {
             // Dispatch compares the exact GameObject name, so renaming an object or a prefab
             // instance with a "(Clone)" suffix matches none of these branches.

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.Serialization;
 
-public delegate void PathEvent();
 
 [AddComponentMenu("Tools/Path/DrawPath")]
 public class DrawPath : MonoBehaviour {

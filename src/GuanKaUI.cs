@@ -116,7 +116,7 @@ public class GuanKaUI : ViewModule
 
             // This effect is not kept after the loop's marker is created, because the same field
             // is reassigned.
-            guankatexiao = (GameObject)Instantiate(Resources.Load("guankatexiao1"));
+            guankatexiao = (GameObject)Object.Instantiate(Resources.Load("guankatexiao1"));
             guankatexiao.transform.position = tf.transform.position;
             guankatexiao.transform.parent = (tf);
           
@@ -166,7 +166,7 @@ public class GuanKaUI : ViewModule
                     ViewCamera.transform.position = new Vector3(510,tempY,0);
 
 
-                    guankatexiao = (GameObject)Instantiate(Resources.Load("guankatexiao"));
+                    guankatexiao = (GameObject)Object.Instantiate(Resources.Load("guankatexiao"));
 
                     guankatexiao.transform.position = tf.transform.position;
                     guankatexiao.transform.parent=(tf);

@@ -8,6 +8,8 @@ public class GuideManager : RegisterAble<string, GuideModule>
 
 	public Transform Parent{ get; set; }
 
+	public static GuideManager getSingleton () { return Singleton<GuideManager>.getSingleton(); }
+
 	/// <summary>
 	/// Registering a name again replaces the module, but the earlier module stays subscribed to its
 	/// events.

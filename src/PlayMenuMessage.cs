@@ -58,12 +58,12 @@ public class PlayMenuMessage : MonoBehaviour
             RenWu.SetActive(false);
         }
         DaoJuQieHuan();
-
+        ZhanTingDaoJiShi();
     }
 
     public void DaoJuQieHuan()
     {
-        if (PlayerMessage.GamePlayStatus == GamePlayStatus.CollisionOrTurminOrLife)
+        if (PlayerMessage.GamePlayStatus == PlayStatus.Parkour)
         {
             PaokuDaoJu.SetActive(true);
             ZhanDouDaoJu.SetActive(false);
@@ -78,7 +78,7 @@ public class PlayMenuMessage : MonoBehaviour
     public void HuanTianKong()
     {
         Destroy(PlayerMessage.XLTownSky);
-        if (PlayerMessage.GamePlayStatus == GamePlayStatus.CollisionOrTurminOrLife)
+        if (PlayerMessage.GamePlayStatus == PlayStatus.Parkour)
         {
             PlayerMessage.XLTownSky = (GameObject)Instantiate(Resources.Load("XL_Town _sky1"));
         }
@@ -179,6 +179,9 @@ public class PlayMenuMessage : MonoBehaviour
             {
                 ZhanTingKey = false;
                 DaoJiShi.gameObject.SetActive(false);
+                // The first countdown, from Start, starts the run; level type 4 fights standing.
+                if (!srg.KaiShiJiaGuai && ppts.LevelType != 4) srg.RunSpeed = srg.RunSpeedKey;
+                srg.KaiShiJiaGuai = true;
                 if (srg.KaiShiJiaGuai)
                 {
                     Rungame.SetActive(true);
@@ -271,6 +274,7 @@ public class PlayMenuMessage : MonoBehaviour
     public void guoGuanBollKey()
     {
         GuoGuanKey = true;
+        GuoGuanFunc();
     }
     public void GuoGuanFunc()
     {

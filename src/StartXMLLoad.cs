@@ -38,7 +38,7 @@ public class StartXMLLoad : MonoBehaviour {
             XmlElement root = xmlDoc.CreateElement("玩家属性");
             //这里是第二个子元素
             XmlElement FirstChild = xmlDoc.CreateElement("角色");
-            FirstChild.SetAttribute("名字", "林风");
+            FirstChild.SetAttribute("名字", "汪东城");
             XmlElement etmp = xmlDoc.CreateElement("等级");
             etmp.InnerText = "2";
             FirstChild.AppendChild(etmp);
@@ -65,7 +65,7 @@ public class StartXMLLoad : MonoBehaviour {
             root.AppendChild(FirstChild);
             //创建第二个角色
             FirstChild = xmlDoc.CreateElement("角色");
-            FirstChild.SetAttribute("名字", "周雨");
+            FirstChild.SetAttribute("名字", "贺毅");
             etmp = xmlDoc.CreateElement("等级");
             etmp.InnerText = "1";
             FirstChild.AppendChild(etmp);
@@ -89,7 +89,7 @@ public class StartXMLLoad : MonoBehaviour {
             FirstChild.AppendChild(etmp);
             root.AppendChild(FirstChild);
             FirstChild = xmlDoc.CreateElement("角色");
-            FirstChild.SetAttribute("名字", "吴星");
+            FirstChild.SetAttribute("名字", "王弢");
             etmp = xmlDoc.CreateElement("等级");
             etmp.InnerText = "4";
             FirstChild.AppendChild(etmp);
@@ -114,7 +114,7 @@ public class StartXMLLoad : MonoBehaviour {
             root.AppendChild(FirstChild);
             //最后一个
             FirstChild = xmlDoc.CreateElement("角色");
-            FirstChild.SetAttribute("名字", "郑月");
+            FirstChild.SetAttribute("名字", "陈晓东");
             etmp = xmlDoc.CreateElement("等级");
             etmp.InnerText = "5";
             FirstChild.AppendChild(etmp);

@@ -1,0 +1,31 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// About page: shows the text the phone sends back for PostAboutWindow; its only control closes it.
+/// </summary>
+public class AboutViewModule : ViewModule
+{
+    private UILabel m_aboutLabel;
+
+    public AboutViewModule(string path)
+        : base(path)
+    {
+    }
+
+    public override void OnCreate()
+    {
+        Dictionary<string, GameObject> Fu = ViewTool.collectAllGameObjects(LocalObject);
+        m_aboutLabel = Fu["AboutLabel"].GetComponent<UILabel>();
+        Fu["ColosButton"].GetComponent<UIButton>().onClick.Add(new EventDelegate(OnClickCloseButton));
+        SDKListen.m_builder.PostAboutWindow(SetAboutText);
+    }
+    void SetAboutText(string info)
+    {
+        m_aboutLabel.text = info;
+    }
+    void OnClickCloseButton()
+    {
+        Close();
+    }
+}
