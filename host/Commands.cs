@@ -59,6 +59,8 @@ public class Commands
 	{
 		GameObject go = FindActive(target);
 		if (go == null) return "no active object " + target;
+		// The phone's answers (GetMeunWindow, the payment's) reach SDKListen from the phone alone.
+		if (go.GetComponent<SDKListen>() != null && method.StartsWith("Get")) return "only the phone answers " + method;
 		MethodInfo m = null;
 		foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
 			m = m ?? mb.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);

@@ -33,6 +33,7 @@ public static class Scenes
 		ppts.GuidesState = new int[8];
 		ppts.MonsterID = new string[4];
 		ppts.MonsterHP = new int[4];
+		ppts.BombATK = 200;   // a kicked bomb's damage to the boss: nothing in the code sets it
 		GameObject anchor;
 		GameObject ui = UiRoot(out anchor);
 		ppts.Loding = Bar("Loding", anchor);

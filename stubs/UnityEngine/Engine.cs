@@ -76,8 +76,7 @@ namespace UnityEngine
 				nextTouch = null;
 			}
 
-			foreach (MonoBehaviour mb in Behaviours(true))
-				if (mb.enabled && !mb.started && mb.awoken && Running(mb)) { mb.started = true; Message(mb, "Start"); }
+			StartNew();
 			foreach (MonoBehaviour mb in Behaviours(true))
 				if (mb.enabled && mb.started && Running(mb)) Message(mb, "Update");
 			foreach (Coroutine c in coroutines.ToArray())
@@ -90,6 +89,7 @@ namespace UnityEngine
 					if (m == null) Debug.LogError("Trying to Invoke method: " + t.owner.GetType().Name + "." + t.method + " couldn't be called.");
 					else Call(t.owner, m, new object[0]);
 				}
+			StartNew();   // what this frame created starts before the physics step reaches it, as in Unity
 			if (Time.deltaTime > 0f) Physics3D();   // as in Unity, physics stands still while time is frozen
 			foreach (MonoBehaviour mb in Behaviours(true))
 				if (mb.enabled && mb.started && Running(mb)) Message(mb, "LateUpdate");
@@ -98,6 +98,12 @@ namespace UnityEngine
 			foreach (KeyValuePair<Object, float> d in due) DestroyNow(d.Key);
 			objects.RemoveAll(o => o.destroyed);
 			if (pendingLevel != null) LoadLevelNow(pendingLevel);
+		}
+
+		static void StartNew()
+		{
+			foreach (MonoBehaviour mb in Behaviours(true))
+				if (mb.enabled && !mb.started && mb.awoken && Running(mb)) { mb.started = true; Message(mb, "Start"); }
 		}
 
 		static bool Running(MonoBehaviour mb) { return !mb.destroyed && mb.gameObject.activeInHierarchy; }
