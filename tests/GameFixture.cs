@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Reflection.Emit;
 using System.Xml;
 using UnityEngine;
 using Xunit;
@@ -70,10 +71,20 @@ public class GameFixture : IDisposable
 				f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
 				any = true;
 			}
-			if (any && t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
+			if (any && t.TypeInitializer != null) Rerun(t.TypeInitializer); // Invoke would not run it twice
 			if (t.IsClass && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null)
 				typeof(Singleton<>).MakeGenericType(t).GetField("ms_singleton", all).SetValue(null, null);
 		}
+	}
+
+	/// <summary>Runs a class constructor again (reflection's Invoke only runs it once).</summary>
+	static void Rerun(ConstructorInfo cctor)
+	{
+		DynamicMethod dm = new DynamicMethod("cctor", null, Type.EmptyTypes, typeof(GameFixture).Module, true);
+		ILGenerator il = dm.GetILGenerator();
+		il.Emit(OpCodes.Call, cctor);
+		il.Emit(OpCodes.Ret);
+		dm.Invoke(null, null);
 	}
 
 	public void Dispose()
