@@ -166,6 +166,7 @@ public static class Scenes
 		for (int i = 0; i < 8; i++)
 			pl.DaoJuNember[i] = (UILabel)Blank(typeof(UILabel), "DaoJuNember" + i, i < 4 ? pmm.PaokuDaoJu : pmm.ZhanDouDaoJu);
 		Fill(pl, rungame, "HPObject");
+		foreach (GameObject h in pl.HPObject) h.AddComponent<UISprite>().spriteName = "xueliang"; // the HP hearts
 		Fill(pl, pmm.RenWu, "MuBiaoTouXiang", "GuoGuanMonstersLabel");
 		// what the player creates or picks up itself stays empty
 		Fill(pl, p, new string[0], "Amt", "HeroObject", "MyTrailRenderer", "benpao", "citie", "hudun", "reqiqiuObject",
