@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -122,19 +121,12 @@ public class FightTests
 	/// <summary>A save at level 10 (the map open to 10 and the endless cell), a seeded run, entering the cell.</summary>
 	static void Play(string cell, Action<GameFixture> run)
 	{
-		using (GameFixture first = new GameFixture())
+		using (GameFixture g = GameFixture.Edited("当前关卡", "10"))
 		{
-			first.Run("wait 2", "quit");
-			string xml = Path.Combine(first.Save, "Player.xml");
-			File.WriteAllText(xml, File.ReadAllText(xml).Replace("<当前关卡>1</当前关卡>", "<当前关卡>10</当前关卡>"));
-			using (GameFixture g = new GameFixture(first.Save))
-			{
-				UnityEngine.Random.seed = 7;
-				g.Run("wait 2", "call menuMessage Jinru", "wait 2", "call menuMessage GuanKa",
-					"call " + cell + "/Button GuankaButton " + cell + "/Button", "call menuMessage GuanKaPlay", "wait 6");
-				Assert.Contains("scene GamePlay", g.Run("show"));
-				run(g);
-			}
+			UnityEngine.Random.seed = 7;
+			RunTests.Enter(g, cell);
+			Assert.Contains("scene GamePlay", g.Run("show"));
+			run(g);
 		}
 	}
 

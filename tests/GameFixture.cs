@@ -30,6 +30,26 @@ public class GameFixture : IDisposable
 		Program.Start(Save);
 	}
 
+	/// <summary>
+	/// Starts on a new save, quits, sets the save's elements under 玩家属性 (XPath, text pairs) and starts
+	/// again on it. Disposing it deletes the save.
+	/// </summary>
+	public static GameFixture Edited(params string[] save)
+	{
+		GameFixture g = new GameFixture();
+		try
+		{
+			g.Run("wait 2", "quit");
+			XmlDocument xml = g.Xml();
+			for (int i = 0; i < save.Length; i += 2) xml.SelectSingleNode("玩家属性/" + save[i]).InnerText = save[i + 1];
+			xml.Save(Path.Combine(g.Save, "Player.xml"));
+			Reset();
+			Program.Start(g.Save);
+			return g;
+		}
+		catch { g.Dispose(); throw; }
+	}
+
 	/// <summary>Runs the commands in order and returns what they printed.</summary>
 	public string Run(params string[] lines)
 	{

@@ -9,24 +9,6 @@ public class LotteryTests
 {
 	static readonly string[] Items = { "护盾", "冲刺", "双倍攻击", "双倍金币", "一击必杀", "磁铁" };
 
-	/// <summary>Starts once on a fresh save, quits, sets gold and gems in Player.xml, starts again and opens the menu.</summary>
-	static GameFixture WithMoney(string save, int gold, int gems)
-	{
-		using (GameFixture first = new GameFixture(save)) first.Run("wait 2", "quit");
-		string path = Path.Combine(save, "Player.xml");
-		File.WriteAllText(path, File.ReadAllText(path).Replace("<金币>50<", "<金币>" + gold + "<").Replace("<宝石>0<", "<宝石>" + gems + "<"));
-		GameFixture g = new GameFixture(save);
-		g.Run("wait 2", "call menuMessage Jinru", "wait 2");
-		return g;
-	}
-
-	static string NewSave()
-	{
-		string save = Path.Combine(Path.GetTempPath(), "runner-test-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(save);
-		return save;
-	}
-
 	/// <summary>The items the save holds, after saving.</summary>
 	static int SavedItems(GameFixture g)
 	{
@@ -45,69 +27,59 @@ public class LotteryTests
 	[Fact]
 	public void LuckyDrawIsFreeThenCostsGold()
 	{
-		string save = NewSave();
-		try
+		using (GameFixture g = MenuTests.Start(2500, 0))
 		{
-			using (GameFixture g = WithMoney(save, 2500, 0))
-			{
-				Assert.Contains("Detective(Clone)/xingyun label \"免费幸运探索\"", g.Run("call menuMessage OnClickWuqiDetectiveButton", "wait 1", "show"));
-				string free = g.Run("click x_b_buy", "wait 2", "show");
-				Assert.Contains("Money/Gold label \"2500\"", free);
-				Assert.Contains("Lottery(Clone)/continue/goldNumber label \"2000\"", free);
-				Assert.Contains("Detective(Clone)/xingyun label \"2000幸运探索\"", free);
-				int won = Label(free, "Lottery(Clone)/DaoJuNamber");
+			Assert.Contains("Detective(Clone)/xingyun label \"免费幸运探索\"", g.Run("call menuMessage OnClickWuqiDetectiveButton", "wait 1", "show"));
+			string free = g.Run("click x_b_buy", "wait 2", "show");
+			Assert.Contains("Money/Gold label \"2500\"", free);
+			Assert.Contains("Lottery(Clone)/continue/goldNumber label \"2000\"", free);
+			Assert.Contains("Detective(Clone)/xingyun label \"2000幸运探索\"", free);
+			int won = Label(free, "Lottery(Clone)/DaoJuNamber");
 
-				string paid = g.Run("click continue", "wait 2", "show");
-				Assert.Contains("Money/Gold label \"500\"", paid);
-				won += Label(paid, "Lottery(Clone)/DaoJuNamber");
+			string paid = g.Run("click continue", "wait 2", "show");
+			Assert.Contains("Money/Gold label \"500\"", paid);
+			won += Label(paid, "Lottery(Clone)/DaoJuNamber");
 
-				string shortOfGold = g.Run("click continue", "show");
-				Assert.Contains("GoumaiQieren(Clone)/Shuoming label \"当前金币不足，是否跳转到商城购买。\"", shortOfGold);
-				Assert.Contains("Money/Gold label \"500\"", shortOfGold);
+			string shortOfGold = g.Run("click continue", "show");
+			Assert.Contains("GoumaiQieren(Clone)/Shuoming label \"当前金币不足，是否跳转到商城购买。\"", shortOfGold);
+			Assert.Contains("Money/Gold label \"500\"", shortOfGold);
 
-				Assert.Equal(won, SavedItems(g));
-				Assert.Equal("500", g.Saved("金币"));
-				Assert.True(float.Parse(g.Saved("免费探索")) > 43000f);
-			}
+			Assert.Equal(won, SavedItems(g));
+			Assert.Equal("500", g.Saved("金币"));
+			Assert.True(float.Parse(g.Saved("免费探索")) > 43000f);
 		}
-		finally { Directory.Delete(save, true); }
 	}
 
 	/// <summary>JOBS 10: each miracle draw costs 156 gems and grants eight prizes and two fragments; the fourth unlocks the bride with the confirm popup.</summary>
 	[Fact]
 	public void MiracleDrawGrantsEightAndUnlocksABride()
 	{
-		string save = NewSave();
-		try
+		using (GameFixture g = MenuTests.Start(50, 400))
 		{
-			using (GameFixture g = WithMoney(save, 50, 400))
-			{
-				string first = g.Run("call menuMessage OnClickWuqiDetectiveButton", "click q_b_buy", "click quedingbutton", "wait 1", "show");
-				Assert.Contains("Money/Gem label \"244\"", first);
-				int won = 0;
-				for (int i = 1; i <= 8; i++) won += Label(first, "MiracleLottery(Clone)/grid/icon" + i + "/Nember" + i);
-				string bride = Regex.Match(first, "MiracleLottery\\(Clone\\)/LotteryIcon sprite (Bride\\d0)P").Groups[1].Value;
-				Assert.NotEqual("", bride);
-				Assert.Contains("LotteryIcon/Nember9 label \"x2\"", first);
+			string first = g.Run("call menuMessage OnClickWuqiDetectiveButton", "click q_b_buy", "click quedingbutton", "wait 1", "show");
+			Assert.Contains("Money/Gem label \"244\"", first);
+			int won = 0;
+			for (int i = 1; i <= 8; i++) won += Label(first, "MiracleLottery(Clone)/grid/icon" + i + "/Nember" + i);
+			string bride = Regex.Match(first, "MiracleLottery\\(Clone\\)/LotteryIcon sprite (Bride\\d0)P").Groups[1].Value;
+			Assert.NotEqual("", bride);
+			Assert.Contains("LotteryIcon/Nember9 label \"x2\"", first);
 
-				string second = g.Run("click continueButton", "click quedingbutton", "wait 1", "show");
-				Assert.Contains("Money/Gem label \"88\"", second);
-				Assert.DoesNotContain("LotteryConfirm(Clone)", second);
-				for (int i = 1; i <= 8; i++) won += Label(second, "MiracleLottery(Clone)/grid/icon" + i + "/Nember" + i);
-				Assert.Contains("LotteryConfirm(Clone)/ConfirmIcon sprite " + bride + "P", g.Run("wait 2", "show"));
-				Assert.DoesNotContain("LotteryConfirm(Clone)", g.Run("click LotteryConfirm(Clone)/yesButton", "show"));
+			string second = g.Run("click continueButton", "click quedingbutton", "wait 1", "show");
+			Assert.Contains("Money/Gem label \"88\"", second);
+			Assert.DoesNotContain("LotteryConfirm(Clone)", second);
+			for (int i = 1; i <= 8; i++) won += Label(second, "MiracleLottery(Clone)/grid/icon" + i + "/Nember" + i);
+			Assert.Contains("LotteryConfirm(Clone)/ConfirmIcon sprite " + bride + "P", g.Run("wait 2", "show"));
+			Assert.DoesNotContain("LotteryConfirm(Clone)", g.Run("click LotteryConfirm(Clone)/yesButton", "show"));
 
-				string shortOfGems = g.Run("click continueButton", "click quedingbutton", "show");
-				Assert.Contains("GoumaiQieren(Clone)/Shuoming label \"当前钻石不足，是否跳转到商城购买。\"", shortOfGems);
-				Assert.Contains("Money/Gem label \"88\"", shortOfGems);
+			string shortOfGems = g.Run("click continueButton", "click quedingbutton", "show");
+			Assert.Contains("GoumaiQieren(Clone)/Shuoming label \"当前钻石不足，是否跳转到商城购买。\"", shortOfGems);
+			Assert.Contains("Money/Gem label \"88\"", shortOfGems);
 
-				Assert.Equal(won, SavedItems(g));
-				Assert.Equal("88", g.Saved("宝石"));
-				Assert.Equal("1", g.Saved("新娘[@ID='" + bride + "']/等级"));
-				Assert.Equal("4", g.Saved("新娘[@ID='" + bride + "']/碎片"));
-			}
+			Assert.Equal(won, SavedItems(g));
+			Assert.Equal("88", g.Saved("宝石"));
+			Assert.Equal("1", g.Saved("新娘[@ID='" + bride + "']/等级"));
+			Assert.Equal("4", g.Saved("新娘[@ID='" + bride + "']/碎片"));
 		}
-		finally { Directory.Delete(save, true); }
 	}
 
 	/// <summary>JOBS 11: the claim refuses before the timer ends, then grants the day's row and waits longer; the bundle needs 156 gems.</summary>

@@ -1,4 +1,3 @@
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -6,16 +5,11 @@ using Xunit;
 public class MenuTests
 {
 	/// <summary>A started game on the menu; gold and gems put in its save first when asked.</summary>
-	static GameFixture Start(int gold = 50, int gems = 0)
+	internal static GameFixture Start(int gold = 50, int gems = 0)
 	{
-		GameFixture g = new GameFixture();
-		g.Run("wait 2", "quit");
-		string path = Path.Combine(g.Save, "Player.xml");
-		File.WriteAllText(path, File.ReadAllText(path).Replace("<金币>50</金币>", "<金币>" + gold + "</金币>")
-			.Replace("<宝石>0</宝石>", "<宝石>" + gems + "</宝石>"));
-		GameFixture.Reset();
-		Program.Start(g.Save);
-		g.Run("wait 2", "call menuMessage Jinru", "wait 2");
+		GameFixture g = GameFixture.Edited("金币", gold.ToString(), "宝石", gems.ToString());
+		try { g.Run("wait 2", "call menuMessage Jinru", "wait 2"); }
+		catch { g.Dispose(); throw; }
 		return g;
 	}
 

@@ -1,6 +1,4 @@
 using System;
-using System.IO;
-using System.Xml;
 using UnityEngine;
 using Xunit;
 
@@ -13,17 +11,10 @@ public class RunTests
 	/// </summary>
 	internal static void Play(Action<GameFixture> test, params string[] save)
 	{
-		using (GameFixture first = new GameFixture())
+		using (GameFixture g = GameFixture.Edited(save))
 		{
-			first.Run("wait 2", "quit");
-			XmlDocument xml = first.Xml();
-			for (int i = 0; i < save.Length; i += 2) xml.SelectSingleNode("玩家属性/" + save[i]).InnerText = save[i + 1];
-			xml.Save(Path.Combine(first.Save, "Player.xml"));
-			using (GameFixture g = new GameFixture(first.Save))
-			{
-				UnityEngine.Random.seed = 1;
-				test(g);
-			}
+			UnityEngine.Random.seed = 1;
+			test(g);
 		}
 	}
 
