@@ -11,6 +11,11 @@ using UnityEngine;
 public class Commands
 {
 	public bool Quit;
+	bool m_down;      // the finger is on the screen, at m_at
+	Vector2 m_at;
+
+	/// <summary>What the game hands to the phone's payment as the paid answer: no button calls them.</summary>
+	static readonly string[] PaidAnswers = { "HeroJieSuo", "HeroShengJi", "YiJianManJiHeroFunc", "WeaponYiJianShengJiFunc", "BrideUpFunc", "BrideYiJianUpFunc" };
 
 	public string Run(string line)
 	{
@@ -27,6 +32,15 @@ public class Commands
 				Engine.Frame();
 				return "";
 			case "drag": Drag(F(w[1]), F(w[2]), F(w[3]), F(w[4])); return "";
+			case "touch":
+				m_at = new Vector2(F(w[1]), F(w[2]));
+				Finger(m_down ? TouchPhase.Moved : TouchPhase.Began, m_at);
+				m_down = true;
+				return "";
+			case "release":
+				if (m_down) Finger(TouchPhase.Ended, m_at);
+				m_down = false;
+				return "";
 			case "focus": Engine.SendFocus(bool.Parse(w[1])); return "";
 			case "quit": Engine.SendQuit(); Quit = true; return "";
 			case "show": return Show();
@@ -44,14 +58,17 @@ public class Commands
 	/// <summary>One touch: Began at the first point, three Moved steps to the second, Ended there.</summary>
 	static void Drag(float x1, float y1, float x2, float y2)
 	{
-		for (int i = 0; i <= 4; i++)
-		{
-			float k = Math.Min(i, 3) / 3f;
-			Vector2 p = new Vector2(x1 + (x2 - x1) * k, y1 + (y2 - y1) * k);
-			Engine.SetMousePosition(new Vector3(p.x, p.y, 0f));
-			Engine.SetTouch(i == 0 ? TouchPhase.Began : i == 4 ? TouchPhase.Ended : TouchPhase.Moved, p);
-			Engine.Frame();
-		}
+		Finger(TouchPhase.Began, new Vector2(x1, y1));
+		for (int i = 1; i <= 3; i++) Finger(TouchPhase.Moved, new Vector2(x1 + (x2 - x1) * i / 3f, y1 + (y2 - y1) * i / 3f));
+		Finger(TouchPhase.Ended, new Vector2(x2, y2));
+	}
+
+	/// <summary>One frame with the finger at P in the given phase.</summary>
+	static void Finger(TouchPhase phase, Vector2 p)
+	{
+		Engine.SetMousePosition(new Vector3(p.x, p.y, 0f));
+		Engine.SetTouch(phase, p);
+		Engine.Frame();
 	}
 
 	/// <summary>SendMessage to the active object; a GameObject parameter gets the object that ARG names.</summary>
@@ -59,11 +76,13 @@ public class Commands
 	{
 		GameObject go = FindActive(target);
 		if (go == null) return "no active object " + target;
-		// The phone's answers (GetMeunWindow, the payment's) reach SDKListen from the phone alone.
-		if (go.GetComponent<SDKListen>() != null && method.StartsWith("Get")) return "only the phone answers " + method;
+		// The phone's answers (GetMeunWindow, the payment's) reach SDKListen from the phone alone, and
+		// the grants behind them, on PlayerProperties and MenuMessage, the phone's paid answer alone.
+		if (go.GetComponent<SDKListen>() != null || go.GetComponent<PlayerProperties>() != null || Array.IndexOf(PaidAnswers, method) >= 0)
+			return "no button calls " + method + ": only the phone answers it";
 		MethodInfo m = null;
 		foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
-			m = m ?? mb.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			m = m ?? mb.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public);
 		if (m == null) return "no method " + method + " on " + target;
 		ParameterInfo[] ps = m.GetParameters();
 		if (ps.Length == 1 && ps[0].ParameterType == typeof(GameObject))

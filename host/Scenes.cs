@@ -73,6 +73,7 @@ public static class Scenes
 		mm.GuamKaBeijing = Obj("GuamKaBeijing", anchor, false);
 		mm.GuanKaXuanZhe = xuanZhe;
 		mm.Lingqu = Obj("Lingqu", guanKa, false);
+		mm.Lingqu.AddComponent<UISprite>().spriteName = "lingqu"; // the badge on the reward button
 		mm.TiliButton = Obj("TiliButton", guanKa, true);
 		mm.wuxian = Obj("wuxian", guanKa, false);
 		mm.Loading = loading;

@@ -2,10 +2,10 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>JOBS 18, level types 2-5: strikes by drag, the boss's bombs kicked back, ducks, survival.</summary>
+/// <summary>JOBS 18, level types 2-5: strikes by a held touch, the boss's bombs kicked back, ducks, survival.</summary>
 public class FightTests
 {
-	/// <summary>Type 2: kills of the goal's monster after the switch count and clear the level; a combo of ten drops the pig.</summary>
+	/// <summary>Type 2: kills of the goal's monster after the switch count and clear the level; ten kills in one touch drop the pig.</summary>
 	[Fact]
 	public void KillsClearTheFightLevel()
 	{
@@ -21,11 +21,11 @@ public class FightTests
 			{
 				GameObject pig = GameObject.Find("FlyingPig(Clone)");
 				if (pig) pigZ = pig.transform.position.z;
-				else if (pigZ == 0f) pl.ConsecutiveNumber = 9; // nine kills in this touch so far: the next is the tenth
 				else if (pigZ > 6.5f && loot == 0) // struck down before it passed: its drops
 					foreach (GameObject o in Engine.Roots())
 						if (o.name == "Coin" || o.name.StartsWith("Props_")) loot++;
-				if (!Strike(g, pig && pigZ < 12f ? pig : Nearest("Monsters", 25f))) g.Run("frames 1");
+				// one touch held: birds only until the pig (ten kills) is struck down, as five XiaoZhu end the level
+				if (!Strike(g, pig && pigZ < 12f ? pig : Nearest("Monsters", 25f, loot == 0 ? "Niao" : null))) g.Run("frames 1");
 				Revive(g);
 			}
 			Assert.True(loot >= 4); // 3 to 9 coins and stones, and the kill's coin
@@ -136,22 +136,22 @@ public class FightTests
 		if (Player.MyStaticPlayer.HP <= 0 && Commands.FindActive("Button1")) g.Run("click Button1");
 	}
 
-	/// <summary>The nearest object with the tag ahead of the runner, within the distance.</summary>
-	static GameObject Nearest(string tag, float within)
+	/// <summary>The nearest object with the tag (and name, if given) ahead of the runner, within the distance.</summary>
+	static GameObject Nearest(string tag, float within, string name = null)
 	{
 		GameObject best = null;
 		foreach (GameObject m in GameObject.FindGameObjectsWithTag(tag))
-			if (m.transform.position.z > 9f && m.transform.position.z < 7.95f + within && (!best || m.transform.position.z < best.transform.position.z))
+			if ((name == null || m.name == name) && m.transform.position.z > 9f && m.transform.position.z < 7.95f + within && (!best || m.transform.position.z < best.transform.position.z))
 				best = m;
 		return best;
 	}
 
-	/// <summary>A drag down across the target's box where the plain camera shows it.</summary>
+	/// <summary>The held touch moves down across the target's box where the plain camera shows it.</summary>
 	static bool Strike(GameFixture g, GameObject target)
 	{
 		if (!target) return false;
 		Vector3 p = Camera.main.WorldToScreenPoint(target.transform.position + target.GetComponent<BoxCollider>().center);
-		g.Run(string.Format("drag {0:0} {1:0} {0:0} {2:0}", p.x, Math.Min(p.y + 20f, 1279f), Math.Min(p.y - 40f, 1279f)));
+		g.Run(string.Format("touch {0:0} {1:0}", p.x, Math.Min(p.y + 20f, 1279f)), string.Format("touch {0:0} {1:0}", p.x, Math.Min(p.y - 40f, 1279f)));
 		return true;
 	}
 }

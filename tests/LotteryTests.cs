@@ -88,14 +88,17 @@ public class LotteryTests
 	{
 		using (GameFixture g = new GameFixture())
 		{
-			string early = g.Run("wait 2", "call menuMessage Jinru", "wait 2", "call menuMessage OnClickRewardButton", "wait 1", "click continue", "show");
+			string early = g.Run("wait 2", "call menuMessage Jinru", "wait 2", "call menuMessage GuanKa", "call menuMessage OnClickRewardButton", "wait 1", "click continue", "show");
 			Assert.Contains("Reward(Clone)/grid1/RewardNode(Clone)/nodenumber label \"X100\"", early);
 			Assert.Contains("Reward(Clone)/continue/Label label \"请等待\"", early);
 			Assert.Contains("Money/Gold label \"50\"", early);
 
-			Assert.Contains("Reward(Clone)/continue/Label label \"领 取\"", g.Run("wait 120", "show"));
+			string ready = g.Run("wait 120", "show");
+			Assert.Contains("Reward(Clone)/continue/Label label \"领 取\"", ready);
+			Assert.Contains("GuanKaObjetc/Lingqu sprite", ready); // the badge on the map's reward button
 			string claimed = g.Run("click continue", "show");
 			Assert.Contains("Money/Gold label \"150\"", claimed);
+			Assert.DoesNotContain("Lingqu", g.Run("frames 1", "show"));
 			Assert.Contains("Reward(Clone)/grid1/RewardNode(Clone)/nodenumber label \"X150\"", claimed);
 			Assert.Contains("Reward(Clone)/time label \"00:03:59\"", g.Run("frames 1", "show"));
 			Assert.Contains("Money/Gold label \"150\"", g.Run("click continue", "show"));

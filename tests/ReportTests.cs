@@ -153,6 +153,7 @@ public class ReportTests
 			RunTests.Enter(g, "guan1");
 			Die(g);
 			Assert.Contains("当前钻石不足，是否跳转到商城购买。", g.Run("click plane/Button1", "show"));
+			Assert.StartsWith("no method", g.Run("call MenuMessage fuhuoFunc")); // the free revive is no button's
 			Assert.Equal(0, P.HP);
 		}, With(passed, "免费复活", "0", "宝石", "19"));
 	}

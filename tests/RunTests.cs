@@ -103,6 +103,26 @@ public class RunTests
 		});
 	}
 
+	/// <summary>JOBS 16: sprinting, the runner takes the coins in its lane as a plain run does (Unity's 0.02 s physics steps).</summary>
+	[Fact]
+	public void SprintTakesTheCoinsInItsLane()
+	{
+		Play(g =>
+		{
+			Enter(g, "guan1");
+			g.Run("call Player WudiChongCi");
+			foreach (GameObject c in GameObject.FindGameObjectsWithTag("jingbi")) UnityEngine.Object.Destroy(c);
+			for (int i = 0; i < 10; i++)
+			{
+				GameObject coin = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("ObstaclePrefab/Gold"));
+				coin.transform.parent = P.Srg.SceneRunObject[1].transform;
+				coin.transform.localPosition = new Vector3(0f, 1f, 5f + 2.5f * i);
+			}
+			g.Run("wait 3");
+			Assert.True(P.Srg.JinbiNember >= 9); // one a frame's single step only enters may pass, as in Unity
+		}, "GuidesState3", "1", "冲刺", "1");
+	}
+
 	/// <summary>JOBS 21: pause freezes the run, resume counts down from 3, losing focus pauses, leaving keeps the coins.</summary>
 	[Fact]
 	public void PauseResumeAndLeave()

@@ -52,6 +52,10 @@ public class ShopTests
 			Assert.DoesNotContain("JuHua", unpaid);
 			Assert.Contains("ShangCheng(Clone)/jinbishuliang label \"50\"", unpaid);
 			Assert.Equal("50", g.Saved("金币"));
+			// the grants behind the paid answer are no button's
+			foreach (string call in new[] { "PlayerProperties BuyGold10000", "PlayerProperties H_Diamonds", "menuMessage YiJianManJiHeroFunc" })
+				Assert.StartsWith("no button calls", g.Run("call " + call));
+			Assert.Contains("Money/Gold label \"50\"", g.Run("frames 1", "show"));
 
 			Pay(g, "5yuan", "1,5");
 			string paid = Pay(g, "30yuan", "1,30");

@@ -93,8 +93,8 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		internal const float step = 1f / 30f;
-		internal static float scaled, real;
+		internal const float step = 1f / 30f, fixedStep = 0.02f;
+		internal static float scaled, real, fixedTime;
 		internal static int frame;
 		public static float timeScale = 1f;
 		public static float deltaTime { get { return step * timeScale; } }

@@ -28,7 +28,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in objects) MarkDestroyed(go);
 			objects.Clear(); coroutines.Clear(); invokes.Clear(); doomed.Clear(); touching.Clear();
-			Time.scaled = Time.real = 0f; Time.frame = 0; Time.timeScale = 1f;
+			Time.scaled = Time.real = Time.fixedTime = 0f; Time.frame = 0; Time.timeScale = 1f;
 			Input.keys.Clear(); Input.current = new Touch[0]; Input.mouse = Vector3.zero; nextKeys.Clear(); nextTouch = null;
 			pendingLevel = null;
 			PlayerPrefs.Drop();
@@ -90,14 +90,20 @@ namespace UnityEngine
 					else Call(t.owner, m, new object[0]);
 				}
 			StartNew();   // what this frame created starts before the physics step reaches it, as in Unity
-			if (Time.deltaTime > 0f) Physics3D();   // as in Unity, physics stands still while time is frozen
+			// as in Unity, as many fixed physics steps as the frame's scaled time holds (none while time is frozen)
+			for (; Time.fixedTime + Time.fixedStep <= Time.scaled; Time.fixedTime += Time.fixedStep) { Physics3D(); DestroyDue(); }
 			foreach (MonoBehaviour mb in Behaviours(true))
 				if (mb.enabled && mb.started && Running(mb)) Message(mb, "LateUpdate");
+			DestroyDue();
+			if (pendingLevel != null) LoadLevelNow(pendingLevel);
+		}
+
+		static void DestroyDue()
+		{
 			List<KeyValuePair<Object, float>> due = doomed.FindAll(d => d.Value <= Time.time);
 			doomed.RemoveAll(d => d.Value <= Time.time);
 			foreach (KeyValuePair<Object, float> d in due) DestroyNow(d.Key);
 			objects.RemoveAll(o => o.destroyed);
-			if (pendingLevel != null) LoadLevelNow(pendingLevel);
 		}
 
 		static void StartNew()
@@ -282,7 +288,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in LiveObjects())
 				if (go.activeInHierarchy)
-					foreach (Component c in go.components.ToArray()) if (c is Rigidbody) ((Rigidbody)c).Step(Time.deltaTime);
+					foreach (Component c in go.components.ToArray()) if (c is Rigidbody) ((Rigidbody)c).Step(Time.fixedStep);
 			List<Collider> all = ActiveColliders();
 			Dictionary<long, Collider[]> now = new Dictionary<long, Collider[]>();
 			for (int i = 0; i < all.Count; i++)
