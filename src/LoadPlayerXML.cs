@@ -622,6 +622,10 @@ public class LoadPlayerXML : MonoBehaviour
                                 }
                             }
                         }
+                        if (xmlcomponent.Name == "武器名字")
+                        {
+                            ppts.WeaponName1 = xmlcomponent.GetAttribute("名字");
+                        }
                     }
                 }
                 if (xe.GetAttribute("ID") == ("Weapon" + ((int)ppts.playerHero - 1).ToString() + (int.Parse(ppts.WeaponID) + 1)))

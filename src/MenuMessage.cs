@@ -44,7 +44,6 @@ public class MenuMessage : MonoBehaviour
         }
         //调用易接的接口显示「更多游戏」按钮
         SDKListen.m_builder.PostMoreGameWindowToggle("", MoreGameButtonToggle);
-        Invoke("tian7JiangLi",1);
         WuxianTili();
 
         m_menuMessage = this;
@@ -67,16 +66,6 @@ public class MenuMessage : MonoBehaviour
         }
         ppts.Tian7Bool = true;
 	}
-    void tian7JiangLi()
-    {
-        if (DateTimeTool.InitDateTimeTool().TimeSpanForDateTime(ppts.GameEndTime, DateTimeTool.InitDateTimeTool().NowTime).Days >= 1)
-        {
-            ppts.Tian7--;
-            ppts.H_BuyDaoJu("Props_Money_Diamond", 100);
-            ppts.H_BuyDaoJu("Props_Skill_Shield", 5);
-            ppts.H_BuyDaoJu("Props_Skill_Magnet", 5);
-        }
-    }
     public void WuxianTili()
     {
         if (ppts.WuXianTiLi == 1)

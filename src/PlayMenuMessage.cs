@@ -239,7 +239,7 @@ public class PlayMenuMessage : MonoBehaviour
                     ppts.m_report.SetRewardNumber(0);
                 }
 
-                ppts.m_report.SetNameInfo("极限生存");
+                ppts.m_report.SetNameInfo((int)srg.Fraction + "m");
             }
             else
             {

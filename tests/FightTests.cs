@@ -92,7 +92,7 @@ public class FightTests
 		});
 	}
 
-	/// <summary>Type 5 (level 7's extra cell): the endless run goes on until HP 0, then the REWARD report with its distance stars.</summary>
+	/// <summary>Type 5 (level 7's extra cell): the endless run goes on until HP 0, then the REWARD report with its distance and its stars.</summary>
 	[Fact]
 	public void SurvivalEndsWithTheRewardReport()
 	{
@@ -109,7 +109,8 @@ public class FightTests
 				else g.Run("frames 1");
 			}
 			string report = g.Run("wait 2", "show");
-			Assert.Contains("nameInfo label \"极限生存\"", report);
+			Assert.Contains("nameLabel label \"奔跑距离：\"", report);
+			Assert.Contains("nameInfo label \"" + (int)pl.Srg.Fraction + "m\"", report);
 			Assert.True(pl.Srg.Fraction < 4000);
 			Assert.DoesNotContain("plane/xing1 sprite", report); // under 4000 m: no star
 			Assert.Contains("Button2Label", report);

@@ -107,7 +107,7 @@ public class MenuTests
 		}
 	}
 
-	/// <summary>JOBS 4: summon and upgrade with gold, evolve with one paid tap; stars, names and skills follow.</summary>
+	/// <summary>JOBS 4: summon and upgrade with gold, evolve with one paid tap; stars, names and skills follow; a 5-star weapon keeps its name over a start.</summary>
 	[Fact]
 	public void Weapon()
 	{
@@ -128,6 +128,8 @@ public class MenuTests
 			Assert.Contains("WuQi/WeaponName0 label \"长剑\"", evolved);
 			Assert.Contains("WuQi/SkillLaber0 label \"万剑归宗1级\"", evolved);
 		}
+		using (GameFixture g = GameFixture.Edited("角色[@名字='贺毅']/武器等级", "5", "角色[@名字='贺毅']/武器", "0"))
+			Assert.Contains("WuQi/WeaponName0 label \"短剑\"", g.Run("wait 2", "call menuMessage Jinru", "wait 2", "call menuMessage WeaponUp", "frames 1", "show"));
 	}
 
 	/// <summary>JOBS 5: browse, propose (pays), upgrade with gold, one-tap evolve (pays), take her into runs.</summary>
@@ -137,7 +139,7 @@ public class MenuTests
 		using (GameFixture g = Start(1000))
 		{
 			string xiaoya = g.Run("call menuMessage BrideUp", "frames 1", "call menuMessage BrideYou", "frames 1", "show");
-			Assert.Contains("BrideObject/BrideName0 label \"小雅\"", xiaoya);
+			Assert.Contains("BrideObject/BrideName0 label \"璇儿\"", xiaoya);
 			Assert.Contains("BrideObject/BrideUpText label \"求婚\"", xiaoya);
 			g.Run("call menuMessage BrideShengji", "click quedingbutton", "frames 2");
 			Assert.Equal("0", SavedBride(g, "Bride20", "等级"));
@@ -168,6 +170,7 @@ public class MenuTests
 		{
 			string tip = g.Run("call menuMessage WeaponUp", "frames 1", "call menuMessage OnClickWuqiJineg1Button", "show");
 			Assert.Contains("SkillTip(Clone)/skillName label \"剑气1级\"", tip);
+			Assert.Contains("SkillTip(Clone)/name1 label \"冷却时间:\"", tip);
 			Assert.Contains("SkillTip(Clone)/no/yesButton/Label label \"召唤\"", tip);
 			g.Run("click yesButton", "frames 1");
 			Assert.Equal("0", SavedHero(g, "贺毅", "武器"));
@@ -178,7 +181,7 @@ public class MenuTests
 
 			string bride = g.Run("click quxiaobutton", "call menuMessage Back", "call menuMessage BrideUp", "frames 1",
 				"call menuMessage OnClickBrideJinengButton", "show");
-			Assert.Contains("SkillTip(Clone)/info3 label \"小美\"", bride);
+			Assert.Contains("SkillTip(Clone)/info3 label \"郝格格\"", bride);
 			Assert.Contains("道具名称：购买新娘", g.Run("click yesButton", "show"));
 			string refused = g.Run("click quxiaobutton", "call menuMessage OnClickBrideJinengButton", "click noButton", "show");
 			Assert.DoesNotContain("SkillTip(Clone)", refused);

@@ -36,6 +36,19 @@ public class ShopTests
 		g.Run("focus true", "wait 1");
 	}
 
+	/// <summary>A start after time away (游戏时间 goes back by `away`): quit, start again, enter level 1 and go back to the menu.</summary>
+	static string Restart(GameFixture g, TimeSpan away)
+	{
+		g.Run("quit");
+		string path = Path.Combine(g.Save, "Player.xml");
+		string when = DateTimeTool.InitDateTimeTool().DateTimeToString(DateTime.Now - away);
+		File.WriteAllText(path, Regex.Replace(File.ReadAllText(path), "<游戏时间>[^<]*<", "<游戏时间>" + when + "<"));
+		GameFixture.Reset();
+		Program.Start(g.Save);
+		RunTests.Enter(g, "guan1");
+		return g.Run("call MenuMessage ZhanTing", "call MenuMessage backMenu", "wait 2", "call menuMessage Jinru", "wait 2", "show");
+	}
+
 	/// <summary>JOBS 7: an unpaid purchase grants nothing and closes the spinner; paid gold, gems and the 7-day pack are granted and saved.</summary>
 	[Fact]
 	public void ShopGrantsOnlyWhatThePhoneSaysIsPaid()
@@ -152,12 +165,14 @@ public class ShopTests
 		}
 	}
 
-	/// <summary>JOBS 12: on a new day (focus back after a day away) the 7-day pack grants its day and the VIP claim opens again; not twice a day.</summary>
+	/// <summary>JOBS 12: on a new day (focus back after a day away, or a start) the 7-day pack grants its day to an owner and the VIP claim opens again; not twice a day.</summary>
 	[Fact]
 	public void NewDayGrantsThePackAndReopensTheVipClaim()
 	{
 		using (GameFixture g = Menu())
 		{
+			Assert.Contains("Money/Gem label \"0\"", Restart(g, TimeSpan.FromDays(2)));
+			Assert.Equal("0", g.Saved("礼包"));
 			g.Run("call menuMessage ShangDian");
 			Pay(g, "20yuan", "1,20");
 			g.Run("click GuanBiButton", "call menuMessage OnClickVipButton");
@@ -182,6 +197,10 @@ public class ShopTests
 			Assert.Equal("5", g.Saved("礼包"));
 			Assert.Equal("250", g.Saved("宝石"));
 			Assert.Contains("receiveInfo label \"领 取\"", g.Run("call menuMessage OnClickVipButton", "show"));
+
+			Assert.Contains("Money/Gem label \"350\"", Restart(g, TimeSpan.FromDays(2)));
+			g.Run("quit");
+			Assert.Equal("4", g.Saved("礼包"));
 		}
 	}
 }
