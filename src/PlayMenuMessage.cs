@@ -181,6 +181,7 @@ public class PlayMenuMessage : MonoBehaviour
                 DaoJiShi.gameObject.SetActive(false);
                 // The first countdown, from Start, starts the run; level type 4 fights standing.
                 if (!srg.KaiShiJiaGuai && ppts.LevelType != 4) srg.RunSpeed = srg.RunSpeedKey;
+                if (!srg.KaiShiJiaGuai && (ppts.LevelType == 1 || ppts.LevelType == 4)) PlayerMessage.Invoke("XinShouTiShi", 0.5f);
                 srg.KaiShiJiaGuai = true;
                 if (srg.KaiShiJiaGuai)
                 {

@@ -276,6 +276,7 @@ public class Player : MonoBehaviour {
 
         //衣服
         PlayerMesh = MyStaticFunc.AddHeroObject(ppts, HeroObject, ref WuQi, ref yan, Amt, null);
+        AddBride();
     }
 
 

@@ -130,7 +130,7 @@ public class MenuTests
 		}
 	}
 
-	/// <summary>JOBS 5: browse, propose (pays), upgrade with gold, one-tap evolve (pays), take her into runs.</summary>
+	/// <summary>JOBS 5: browse, propose (pays), upgrade with gold, one-tap evolve (pays), take her into a run.</summary>
 	[Fact]
 	public void Bride()
 	{
@@ -157,6 +157,8 @@ public class MenuTests
 			string play = g.Run("call menuMessage BridePlay", "frames 1", "show");
 			Assert.Contains("BrideObject/ChuZhanText label \"取消出战\"", play);
 			Assert.Equal("2", g.Saved("出战新娘"));
+			g.Run("call menuMessage Back", "call menuMessage GuanKa", "call guan1/Button GuankaButton guan1/Button", "call menuMessage GuanKaPlay", "wait 6");
+			Assert.NotNull(Commands.FindActive("Main Camera/Bride20(Clone)"));
 		}
 	}
 

@@ -23,6 +23,7 @@ public class RunTests
 	{
 		g.Run("wait 2", "call menuMessage Jinru", "wait 2", "call menuMessage GuanKa",
 			"call " + cell + "/Button GuankaButton " + cell + "/Button", "call menuMessage GuanKaPlay", "wait 6");
+		if (Commands.FindActive("LevelGuideWindow")) g.Run("click LevelGuideWindow");
 	}
 
 	internal static Player P { get { return Player.MyStaticPlayer; } }
@@ -78,6 +79,7 @@ public class RunTests
 			Enter(g, "guan1");
 			string start = g.Run("show");
 			Assert.Contains("Rungame/HPObject2 sprite xueliang", start);
+			Assert.Null(Commands.FindActive("Bride10(Clone)"));
 			Assert.Equal(0f, P.transform.position.x);
 			g.Run("key D", "wait 0.5");
 			Assert.Equal(3f, P.transform.position.x, 2);

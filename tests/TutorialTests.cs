@@ -66,14 +66,18 @@ public class TutorialTests
 		}
 	}
 
-	/// <summary>JOBS 22, run steps: the won level-1 report's next hand saves the level step; the level-2 tip (event 17) freezes time until clicked.</summary>
+	/// <summary>JOBS 22, run steps: the won level-1 report's next hand saves the level step; the in-run tip (event 17) freezes time until clicked, at level 1's start and level 2's switch.</summary>
 	[Fact]
 	public void NextOnTheReportAndInRunTip()
 	{
 		using (GameFixture g = new GameFixture())
 		{
-			g.Run("wait 2", "call menuMessage Jinru", "wait 2", "call menuMessage GuanKa", "call guan1/Button GuankaButton guan1/Button",
-				"call menuMessage GuanKaPlay");
+			string collect = g.Run("wait 2", "call menuMessage Jinru", "wait 2", "call menuMessage GuanKa", "call guan1/Button GuankaButton guan1/Button",
+				"call menuMessage GuanKaPlay", "wait 6", "show");
+			Assert.Contains("Camera/Anchor/LevelGuideWindow/LevelGoal label \"关卡目标：收集3个物品\"", collect);
+			Assert.Equal(0f, Time.timeScale);
+			Assert.Equal(collect, g.Run("wait 3", "show"));
+			g.Run("click LevelGuideWindow");
 			UnityEngine.Random.seed = 1;
 			string report = "";
 			for (int i = 0; i < 120 && !report.Contains("chenggong"); i++)
@@ -92,16 +96,15 @@ public class TutorialTests
 			Assert.Contains("LevelGuideWindow(Clone)/AnchorGuanKa/guan2(Clone)/Guan label \"2\"", map);
 			Assert.Equal("1", g.Saved("GuidesState2"));
 
-			g.Run("call guan2/Button GuankaButton guan2/Button", "call menuMessage GuanKaPlay");
-			string tip = "";
+			// the fight level's tip comes at its switch only, not at the start
+			string tip = g.Run("call guan2/Button GuankaButton guan2/Button", "call menuMessage GuanKaPlay", "wait 6", "show");
+			Assert.DoesNotContain("LevelGoal", tip);
 			for (int i = 0; i < 60 && !tip.Contains("LevelGoal"); i++)
 			{
 				if (tip.Contains("biaoti sprite shibai")) g.Run("click Button1");
 				tip = g.Run("wait 1", "show");
 			}
 			Assert.Contains("Camera/Anchor/LevelGuideWindow/LevelGoal label \"关卡目标：杀死5只怪物\"", tip);
-			Assert.Equal(0f, Time.timeScale);
-			Assert.Equal(tip, g.Run("wait 3", "show"));
 
 			string run = g.Run("click LevelGuideWindow", "frames 1", "show");
 			Assert.DoesNotContain("LevelGuideWindow", run);
