@@ -132,7 +132,7 @@ public class MenuTests
 			Assert.Contains("WuQi/WeaponName0 label \"短剑\"", g.Run("wait 2", "call menuMessage Jinru", "wait 2", "call menuMessage WeaponUp", "frames 1", "show"));
 	}
 
-	/// <summary>JOBS 5: browse, propose (pays), upgrade with gold, one-tap evolve (pays), take her into runs.</summary>
+	/// <summary>JOBS 5: browse, propose (pays), upgrade with gold, one-tap evolve (pays), take her into a run.</summary>
 	[Fact]
 	public void Bride()
 	{
@@ -159,6 +159,8 @@ public class MenuTests
 			string play = g.Run("call menuMessage BridePlay", "frames 1", "show");
 			Assert.Contains("BrideObject/ChuZhanText label \"取消出战\"", play);
 			Assert.Equal("2", g.Saved("出战新娘"));
+			g.Run("call menuMessage Back", "call menuMessage GuanKa", "call guan1/Button GuankaButton guan1/Button", "call menuMessage GuanKaPlay", "wait 6");
+			Assert.NotNull(Commands.FindActive("Main Camera/Bride20(Clone)"));
 		}
 	}
 
