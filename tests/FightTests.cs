@@ -78,7 +78,6 @@ public class FightTests
 			bool seen = false;
 			for (int i = 0; i < 3000 && pl.GuoGuanMonsters < 1; i++)
 			{
-				if (Commands.FindActive("LevelGuideWindow")) g.Run("click LevelGuideWindow");
 				GameObject duck = GameObject.Find("YaZi(Clone)");
 				seen |= duck;
 				GameObject m = Nearest("Monsters", 20f);

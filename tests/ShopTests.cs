@@ -24,6 +24,13 @@ public class ShopTests
 	static void Away(GameFixture g, TimeSpan away, params string[] elementValues)
 	{
 		g.Run("focus false");
+		Rewrite(g, away, elementValues);
+		g.Run("focus true", "wait 1");
+	}
+
+	/// <summary>Sets the save's elements (element, text pairs) and puts 游戏时间 back by `away`.</summary>
+	static void Rewrite(GameFixture g, TimeSpan away, params string[] elementValues)
+	{
 		string path = Path.Combine(g.Save, "Player.xml");
 		string xml = File.ReadAllText(path);
 		string[] all = new string[elementValues.Length + 2];
@@ -33,16 +40,13 @@ public class ShopTests
 		for (int i = 0; i < all.Length; i += 2)
 			xml = Regex.Replace(xml, "<" + all[i] + ">[^<]*<", "<" + all[i] + ">" + all[i + 1] + "<");
 		File.WriteAllText(path, xml);
-		g.Run("focus true", "wait 1");
 	}
 
 	/// <summary>A start after time away (游戏时间 goes back by `away`): quit, start again, enter level 1 and go back to the menu.</summary>
 	static string Restart(GameFixture g, TimeSpan away)
 	{
 		g.Run("quit");
-		string path = Path.Combine(g.Save, "Player.xml");
-		string when = DateTimeTool.InitDateTimeTool().DateTimeToString(DateTime.Now - away);
-		File.WriteAllText(path, Regex.Replace(File.ReadAllText(path), "<游戏时间>[^<]*<", "<游戏时间>" + when + "<"));
+		Rewrite(g, away);
 		GameFixture.Reset();
 		Program.Start(g.Save);
 		RunTests.Enter(g, "guan1");
