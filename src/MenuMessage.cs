@@ -66,6 +66,16 @@ public class MenuMessage : MonoBehaviour
         }
         ppts.Tian7Bool = true;
 	}
+    void tian7JiangLi()
+    {
+        if (DateTimeTool.InitDateTimeTool().TimeSpanForDateTime(ppts.GameEndTime, DateTimeTool.InitDateTimeTool().NowTime).Days >= 1)
+        {
+            ppts.Tian7--;
+            ppts.H_BuyDaoJu("Props_Money_Diamond", 100);
+            ppts.H_BuyDaoJu("Props_Skill_Shield", 5);
+            ppts.H_BuyDaoJu("Props_Skill_Magnet", 5);
+        }
+    }
     public void WuxianTili()
     {
         if (ppts.WuXianTiLi == 1)
