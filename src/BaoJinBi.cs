@@ -55,6 +55,7 @@ public class BaoJinBi : MonoBehaviour {
                 if (this.transform.position.y <= 500)
                 {
                     Destroy(this.gameObject);
+                    return;
                 }
             }
             // Moves 70 units per second toward a point 1 unit above the player, so one 60 fps

@@ -166,8 +166,8 @@ public class MyStaticFunc : MonoBehaviour
 			AddObject(PlayerObject, "XL_wangdongcheng", "XL_wangdongchengObject");
 			GameObject WangDongCheng = GameObject.Find("XL_wangdongchengObject");
 			yan = GameObject.Find("XL_wangdongchengObject").renderer.materials[1];
-			// The original player object is hidden once the new body has been parented under it,
-			// so only the swapped body shows.
+			// The player object goes inactive with its new body; the caller's Update activates it
+			// again on the next frame and restarts its stand or run animation.
 			PlayerObject.SetActive(false);
 			return WangDongCheng;
 		case PlayerHero.heyi:

@@ -589,11 +589,10 @@ public class Player : MonoBehaviour {
                         if (DownMouse != Vector3.zero)
                         {
                             MoveMouse = Input.mousePosition;
-                            // The swipe distance is scaled by Screen.width / 720 before it is
-                            // compared with 30. On a 1440-wide screen, a 15-pixel drag already
-                            // counts, since 15 × 2 = 30. On a 360-wide screen, the finger must
-                            // travel 60 pixels.
-                            if ((MoveMouse - DownMouse).magnitude * (Screen.width / 720f) >= 30f)
+                            // The swipe distance is brought to a 720-wide screen before it is
+                            // compared with 30. On a 1440-wide screen the finger must travel 60
+                            // pixels, on a 360-wide screen 15.
+                            if ((MoveMouse - DownMouse).magnitude / (Screen.width / 720f) >= 30f)
                             {
                                 // The dominant axis decides the gesture. Horizontal swipes change
                                 // lane. Vertical swipes glide when moving down and jump when

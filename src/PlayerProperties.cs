@@ -1488,8 +1488,8 @@ public class PlayerProperties : MonoBehaviour
 					{
 						// Each newly earned star i pays i*100 gold. For example, going from 1 to 3
 						// stars pays 200 + 300 = 500. Each payout goes through H_BuyDaoJu, which
-						// saves the profile separately. This document is saved afterwards and does
-						// not hold the new gold value in memory.
+						// saves the profile separately. This document, loaded before the payout,
+						// is saved afterwards, so UpXml then writes the new gold again.
 						for (int i = num + 1; i <= xing; i++)
 						{
 							ppts.H_BuyDaoJu("Props_Money_Glod", i * 100);
@@ -1514,6 +1514,7 @@ public class PlayerProperties : MonoBehaviour
 				}
 			}
 			xmlDocument.Save(path);
+			UpXml();
 		}
 	}
 

@@ -612,14 +612,14 @@ public class SceneRungame : MonoBehaviour
                 }
                 if (MonstersID[index] != "0")
                 {
-					// This replaces the array entry itself, so a RagingBird in the middle lane
-					// permanently becomes Niao for later waves.
-					if (MonstersID[index] == "RagingBird" && i - 1 == 0)
+					// A RagingBird in the middle lane comes as a Niao in this wave only.
+					string monsterID = MonstersID[index];
+					if (monsterID == "RagingBird" && i - 1 == 0)
                         {
-							MonstersID[index] = "Niao";
+							monsterID = "Niao";
                         }
-					GameObject monster = (GameObject)Instantiate(Resources.Load(LoadMonstersPath + MonstersID[index]));
-                    if (MonstersID[index] == "Niao" || MonstersID[index] == "BombBird" || MonstersID[index] == "RagingBird")
+					GameObject monster = (GameObject)Instantiate(Resources.Load(LoadMonstersPath + monsterID));
+                    if (monsterID == "Niao" || monsterID == "BombBird" || monsterID == "RagingBird")
                      {
                          monster.transform.position = new Vector3((i - 1) * 5.2f, 4.5F, Random.Range(40, 50));
                     }
@@ -628,7 +628,7 @@ public class SceneRungame : MonoBehaviour
                          monster.transform.position = new Vector3((i - 1) * 3.2f, 0.5F, Random.Range(55, 70));
                     }
                     Monsters mo = monster.GetComponent<Monsters>();
-                    monster.name = MonstersID[index];
+                    monster.name = monsterID;
                     mo.PlayerObject = PL.gameObject;
                     // HP is read from MonsterHP at the same index, so the two arrays must line up.
                     mo.HP = ppts.MonsterHP[index];

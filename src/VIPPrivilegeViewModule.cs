@@ -142,9 +142,8 @@ public class VIPPrivilegeViewModule : ViewModule {
                         // The flag is cleared before the grants, so a second click during
                         // VipReceive takes the "already claimed" path.
                         PlayerProperties.ppts.LingQuVIP = 0;
-                        // PlayerVIP is not 0 here, so the label shows "claimed" if it is 0 and
-                        // leaves it unchanged for any other value.
-                        SetReceiveLabel(PlayerProperties.ppts.PlayerVIP);
+                        // The cleared flag with PlayerVIP not 0 shows "claimed".
+                        SetReceiveLabel(PlayerProperties.ppts.LingQuVIP);
                         VipReceive();
                     }
                     break;

@@ -125,6 +125,25 @@ public class RunTests
 		}, "GuidesState3", "1", "冲刺", "1");
 	}
 
+	/// <summary>JOBS 16: in a collect level the goal's item is taken within 1.5 m of the runner, in a side lane too (past the player's box).</summary>
+	[Fact]
+	public void ASideLaneTakesTheGoalsItem()
+	{
+		Play(g =>
+		{
+			Enter(g, "guan1");
+			g.Run("key A", "wait 0.5");
+			GameObject rose = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("ObstaclePrefab/MeiGui"));
+			rose.name = "MeiGui";
+			rose.transform.parent = P.Srg.SceneRunObject[1].transform;
+			rose.transform.position = P.transform.position + new Vector3(1.2f, 1f, 10f);
+			int taken = P.GuoGuanMonsters;
+			g.Run("wait 1");
+			Assert.False(rose);
+			Assert.Equal(taken + 1, P.GuoGuanMonsters);
+		});
+	}
+
 	/// <summary>JOBS 21: pause freezes the run, resume counts down from 3, losing focus pauses, leaving keeps the coins.</summary>
 	[Fact]
 	public void PauseResumeAndLeave()

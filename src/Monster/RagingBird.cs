@@ -41,7 +41,10 @@ namespace Monster
 				Monsters component3 = gameObject2.GetComponent<Monsters>();
 				// Immediate second hit with isMiaosha, which applies at any distance and never
 				// drops new bombs.
-				component3.Lessblood(PlayerProperties.ppts.BombATK, true);
+				if (component3)
+				{
+					component3.Lessblood(PlayerProperties.ppts.BombATK, true);
+				}
 			}
 		}
 		private IEnumerator Wait(Monsters monster)
