@@ -71,6 +71,7 @@ public class Jinbi : MonoBehaviour {
                 if (this.transform.position.y <= 500)
                 {
                     Destroy(this.gameObject);
+                    return;
                 }
             }
             // MoveTowards stops on the target, so the coin cannot overshoot it. It travels 70

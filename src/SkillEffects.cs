@@ -35,7 +35,7 @@ public class SkillEffects : MonoBehaviour {
                 Master.transform.position = other.transform.position + new Vector3(0, 1.2F, 0);
                 // Each hit drops 4 coins that pop upward with a random spread sideways and along
                 // z.
-                Master.GetComponent<Rigidbody>().AddForce(UnityEngine.Random.Range(-1f, 1f) * 1000, UnityEngine.Random.Range(1000, 1100), UnityEngine.Random.Range(-1f, 1f) * 1000);
+                Master.GetComponent<Rigidbody>().AddForce(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(1000, 1100), UnityEngine.Random.Range(-1f, 1f) * 1000);
             }
             // Monsters and the boss take SkillATK damage; every other matched tag is destroyed
             // outright.
