@@ -43,7 +43,7 @@ public static class CoroutineManager
     public static void CreatePauseCoroutine(float waitTime, EventDelegate.Callback callback)
     {
         CoroutinePauseScript pause = new GameObject("CoroutinePause").AddComponent<CoroutinePauseScript>();
-        pause.m_watiTime = waitTime;
+        pause.m_waitTime = waitTime;
         pause.m_callback = callback;
     }
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 public class CoroutinePauseScript : MonoBehaviour {
 
     private float m_lastTime;
-    public float m_watiTime;
+    public float m_waitTime;
     public EventDelegate.Callback m_callback;
 
     public void Awake()
@@ -18,7 +18,7 @@ public class CoroutinePauseScript : MonoBehaviour {
         if (m_callback == null) return;
         // Measures unscaled real time, so the wait still elapses while timeScale is zero. The
         // callback fires once, then the object destroys itself.
-        if (Time.realtimeSinceStartup - m_lastTime >= m_watiTime)
+        if (Time.realtimeSinceStartup - m_lastTime >= m_waitTime)
         {
             m_callback();
             Destroy(this.gameObject);

@@ -184,17 +184,17 @@ public class GuanKaRun : MonoBehaviour {
             if (xe_GuanKa.GetAttribute("几关") == (GuanKaIndex * 10 + i + 1).ToString())
             {
                 // The first child's text is the star count, compared against 1, 2 and 3 below.
-                int xx = int.Parse(xe_GuanKa.ChildNodes[0].InnerText);
+                int stars = int.Parse(xe_GuanKa.ChildNodes[0].InnerText);
                 GameObject guanka_moshi = null;
                 GuanKaMessage gkm = null;
-                int __Index = 0;
+                int containerIndex = 0;
                 // Slots 0-4 live in container 1 and slots 5-9 in container 0, at position i%5. For
                 // example, i=7 uses container 0, child 2.
                 if (i <= 4)
                 {
-                    __Index = 1;
+                    containerIndex = 1;
                 }
-                foreach (Transform child in guanKa.transform.GetChild(0).GetChild(__Index).GetChild(i % 5).GetComponentsInChildren<Transform>())
+                foreach (Transform child in guanKa.transform.GetChild(0).GetChild(containerIndex).GetChild(i % 5).GetComponentsInChildren<Transform>())
                 {
                     if (child.name == "Button")
                     {
@@ -224,21 +224,21 @@ public class GuanKaRun : MonoBehaviour {
                     // Stars show cumulatively, so a count of 2 lights xx1 and xx2.
                     if (child.name == "xx1")
                     {
-                        if (xx >= 1)
+                        if (stars >= 1)
                             child.gameObject.SetActive(true);
                         else
                             child.gameObject.SetActive(false);
                     }
                     if (child.name == "xx2")
                     {
-                        if (xx >= 2)
+                        if (stars >= 2)
                             child.gameObject.SetActive(true);
                         else
                             child.gameObject.SetActive(false);
                     }
                     if (child.name == "xx3")
                     {
-                        if (xx >= 3)
+                        if (stars >= 3)
                             child.gameObject.SetActive(true);
                         else
                             child.gameObject.SetActive(false);
@@ -267,8 +267,8 @@ public class GuanKaRun : MonoBehaviour {
     {
         XmlDocument doc = MyStaticFunc.GetXmlDocument("Level");
 
-        XmlNodeList xnl_wanjiashuxing = doc.SelectSingleNode("关卡属性").ChildNodes;
-        foreach (XmlElement xe_ZhangJie in xnl_wanjiashuxing)
+        XmlNodeList xnl_guankashuxing = doc.SelectSingleNode("关卡属性").ChildNodes;
+        foreach (XmlElement xe_ZhangJie in xnl_guankashuxing)
         {
             if (xe_ZhangJie.GetAttribute("名字") == zhangjie)
             {

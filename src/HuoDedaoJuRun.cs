@@ -33,12 +33,12 @@ public class HuoDedaoJuRun : MonoBehaviour
             // takes the next queued message, or empty text.
             if (TiShiY >= 50f)
             {
-                UILabel Fu = Tishi[0];
+                UILabel first = Tishi[0];
                 for (int i = 0; i < 3; i++)
                 {
                     Tishi[i] = Tishi[i + 1];
                 }
-                Tishi[3] = Fu;
+                Tishi[3] = first;
                 if (XiaoXi.Count > 0)
                 {
                     Tishi[3].text = XiaoXi[0];

@@ -22,7 +22,7 @@ public class Jinbi : MonoBehaviour {
         if (Vector3.Distance(this.transform.position, pl.gameObject.transform.position + new Vector3(0, 1, 0)) <= 1.5f)
         {
             pl.chijinbi();
-            Destroy(this.gameObject); ;
+            Destroy(this.gameObject);
         }
         //被吸过去的时候移动
         if (pl.reqiqiu)

@@ -171,7 +171,7 @@ public class Monsters : MonoBehaviour
 			this.LoadMonsterBaoZouNiao();
 			break;
 		case MonsterWho.FeiZhu:
-			this.LoadMonstorFeiZhu();
+			this.LoadMonsterFeiZhu();
 			break;
 		}
         if (m_onBlow != null)
@@ -324,7 +324,7 @@ public class Monsters : MonoBehaviour
 	{
 		this.RunJogging();
 	}
-	private void LoadMonstorFeiZhu()
+	private void LoadMonsterFeiZhu()
 	{
 		this.RunJogging();
 	}
@@ -336,7 +336,7 @@ public class Monsters : MonoBehaviour
 	{
 		if (this.RunMonsterStatus == MonsterStatus.Run)
 		{
-			this.transform.position += new Vector3(0f, 0f, (float)(-(float)this.RunSpeed) * Time.deltaTime);
+			this.transform.position += new Vector3(0f, 0f, -this.RunSpeed * Time.deltaTime);
 		}
 		else
 		{
@@ -352,16 +352,16 @@ public class Monsters : MonoBehaviour
         if ((base.transform.position - PlayerObject.transform.position).magnitude < 40 || RunMonsterWho == MonsterWho.YaZi || isMiaosha)
         {
             HP -= ATK;
-            GameObject gameObject = (GameObject)Instantiate(Resources.Load("SpecialEfficacy/New_XL_E_Hit"));
+            GameObject hitEffect = (GameObject)Instantiate(Resources.Load("SpecialEfficacy/New_XL_E_Hit"));
             if (RunMonsterWho == MonsterWho.YaZi)
             {
-				gameObject.transform.position = base.transform.position + new Vector3(0, 4, -10);
+				hitEffect.transform.position = base.transform.position + new Vector3(0, 4, -10);
                 // Float cast gives a true fraction, e.g. 30 of 50 HP shows 0.6.
-                HpSlider.value = (float)HP / (float)XHP;
+                HpSlider.value = (float)HP / XHP;
             }
             else
             {
-                gameObject.transform.position = base.transform.position + new Vector3(0, 1, 0);
+                hitEffect.transform.position = base.transform.position + new Vector3(0, 1, 0);
             }
 
             if (HP <= 0)
@@ -431,7 +431,7 @@ public class Monsters : MonoBehaviour
                             { 
                                 jbObj = (GameObject)Instantiate(Resources.Load("SpecialEfficacy/XL_daoju_jinbi"), this.transform.position + new Vector3(0, 1.2f, 0), Quaternion.identity);
                                 jbObj.name = "Coin";
-                                jbObj.rigidbody.AddForce((float)(UnityEngine.Random.Range(-1f, 1f)), (float)(UnityEngine.Random.Range(1000, 1100)), UnityEngine.Random.Range(-1f, 1f) * 1000);
+                                jbObj.rigidbody.AddForce(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(1000, 1100), UnityEngine.Random.Range(-1f, 1f) * 1000);
                             } else if (tmpRandom < 9)
                             {
                                 int tmpProps = UnityEngine.Random.Range(0, 4);
@@ -440,29 +440,29 @@ public class Monsters : MonoBehaviour
                                     case 0:
                                         jbObj = (GameObject)Instantiate(Resources.Load("SpecialEfficacy/Props_Article_Greenstone"), this.transform.position + new Vector3(0, 1.2f, 0), Quaternion.identity);
                                         jbObj.name = "Props_Article_Greenstone";
-                                        jbObj.rigidbody.AddForce((float)(UnityEngine.Random.Range(-1f, 1f)), (float)(UnityEngine.Random.Range(1000, 1100)), UnityEngine.Random.Range(-1f, 1f) * 1000);
+                                        jbObj.rigidbody.AddForce(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(1000, 1100), UnityEngine.Random.Range(-1f, 1f) * 1000);
                                         break;
                                     case 1:
                                         jbObj = (GameObject)Instantiate(Resources.Load("SpecialEfficacy/Props_Article_Purplestone"), this.transform.position + new Vector3(0, 1.2f, 0), Quaternion.identity);
                                         jbObj.name = "Props_Article_Purplestone";
-                                        jbObj.rigidbody.AddForce((float)(UnityEngine.Random.Range(-1f, 1f)), (float)(UnityEngine.Random.Range(1000, 1100)), UnityEngine.Random.Range(-1f, 1f) * 1000);
+                                        jbObj.rigidbody.AddForce(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(1000, 1100), UnityEngine.Random.Range(-1f, 1f) * 1000);
                                         break;
                                     case 2:
                                         jbObj = (GameObject)Instantiate(Resources.Load("SpecialEfficacy/Props_Article_Redstone"), this.transform.position + new Vector3(0, 1.2f, 0), Quaternion.identity);
                                         jbObj.name = "Props_Article_Redstone";
-                                        jbObj.rigidbody.AddForce((float)(UnityEngine.Random.Range(-1f, 1f)), (float)(UnityEngine.Random.Range(1000, 1100)), UnityEngine.Random.Range(-1f, 1f) * 1000);
+                                        jbObj.rigidbody.AddForce(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(1000, 1100), UnityEngine.Random.Range(-1f, 1f) * 1000);
                                         break;
                                     case 3:
                                         jbObj = (GameObject)Instantiate(Resources.Load("SpecialEfficacy/Props_Article_Yellowstone"), this.transform.position + new Vector3(0, 1.2f, 0), Quaternion.identity);
                                         jbObj.name = "Props_Article_Yellowstone";
-                                        jbObj.rigidbody.AddForce((float)(UnityEngine.Random.Range(-1f, 1f)), (float)(UnityEngine.Random.Range(1000, 1100)), UnityEngine.Random.Range(-1f, 1f) * 1000);
+                                        jbObj.rigidbody.AddForce(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(1000, 1100), UnityEngine.Random.Range(-1f, 1f) * 1000);
                                         break;
                                 }
                             } else if (tmpRandom < 10)
                             {
                                 jbObj = (GameObject)Instantiate(Resources.Load("SpecialEfficacy/Props_Money_Diamond"), this.transform.position + new Vector3(0, 1.2f, 0), Quaternion.identity);
                                 jbObj.name = "Props_Money_Diamond";
-                                jbObj.rigidbody.AddForce((float)(UnityEngine.Random.Range(-1f, 1f)), (float)(UnityEngine.Random.Range(1000, 1100)), UnityEngine.Random.Range(-1f, 1f) * 1000);
+                                jbObj.rigidbody.AddForce(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(1000, 1100), UnityEngine.Random.Range(-1f, 1f) * 1000);
                             }
                         }
                     }
@@ -493,7 +493,7 @@ public class Monsters : MonoBehaviour
                         GameObject jbObj = (GameObject)Instantiate(Resources.Load("SpecialEfficacy/XL_daoju_jinbi"));
                         jbObj.name = "Coin";
                         jbObj.transform.position = base.transform.position + new Vector3(0, 1.2f, 0);
-                        jbObj.rigidbody.AddForce((float)(UnityEngine.Random.Range(-1f, 1f)) * 200, (float)UnityEngine.Random.Range(1000, 1100), UnityEngine.Random.Range(-1f, 1f) * 1000);
+                        jbObj.rigidbody.AddForce(UnityEngine.Random.Range(-1f, 1f) * 200, UnityEngine.Random.Range(1000, 1100), UnityEngine.Random.Range(-1f, 1f) * 1000);
                     }
                 }
                 else
@@ -501,11 +501,11 @@ public class Monsters : MonoBehaviour
                     GameObject jbObj = (GameObject)Instantiate(Resources.Load("SpecialEfficacy/XL_daoju_jinbi"));
                     jbObj.name = "Coin";
                     jbObj.transform.position = base.transform.position + new Vector3(0, 1.2f, 0);
-                    jbObj.rigidbody.AddForce((float)(UnityEngine.Random.Range(-1f, 1f)), (float)UnityEngine.Random.Range(1000, 1100), UnityEngine.Random.Range(-1f, 1f) * 1000);
+                    jbObj.rigidbody.AddForce(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(1000, 1100), UnityEngine.Random.Range(-1f, 1f) * 1000);
                 }
                 // e_hit is loaded from SpecialEfficacy, so each name needs a prefab there.
-                GameObject gameObject2 = (GameObject)Instantiate(Resources.Load("SpecialEfficacy/" + e_hit));
-                gameObject2.transform.position = this.transform.position;
+                GameObject dieEffect = (GameObject)Instantiate(Resources.Load("SpecialEfficacy/" + e_hit));
+                dieEffect.transform.position = this.transform.position;
                 UnityEngine.Object.Destroy(base.gameObject);
             }
             // Becomes a trigger while hit; Update sets it solid again when the animation ends.

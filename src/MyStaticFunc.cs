@@ -26,10 +26,7 @@ public class MyStaticFunc : MonoBehaviour
 	/// <returns>返回XML的路径及名字</returns>
 	public static string SetXMLpath(string XML)
 	{
-		string temp_xmlpath = string.Empty;
-		
-		temp_xmlpath = Application.persistentDataPath + "/" + XML;
-		return temp_xmlpath;
+		return Application.persistentDataPath + "/" + XML;
 	}
 	
 	/// <summary>
@@ -61,9 +58,9 @@ public class MyStaticFunc : MonoBehaviour
 	{
 		// The loaded asset's ToString() is taken as the XML text and parsed with LoadXml, not
 		// treated as a file path. A missing resource makes Load return null and throws here.
-		string xmlpath = Resources.Load("XML/" + xml).ToString();
+		string xmlText = Resources.Load("XML/" + xml).ToString();
 		XmlDocument xmldc=new XmlDocument();
-		xmldc.LoadXml(xmlpath);
+		xmldc.LoadXml(xmlText);
 		return xmldc;
 	}
 	
@@ -239,9 +236,9 @@ public class MyStaticFunc : MonoBehaviour
 	{
 		// The instantiated prefab is expected to contain a child named NameObject, which Find
 		// locates. A duplicate of that name already in the scene could be found instead.
-		GameObject g = (GameObject)Instantiate(Resources.Load("Player/" + NamePlayer));
-		GameObject temp = GameObject.Find(NameObject);
-		List<Transform> transform = new List<Transform>();
+		GameObject prefab = (GameObject)Instantiate(Resources.Load("Player/" + NamePlayer));
+		GameObject body = GameObject.Find(NameObject);
+		List<Transform> bones = new List<Transform>();
 		
 		GameObject Bip001 = null;
 		// Only direct children of PlayerObject are searched for "Bip001". If none is found, Bip001
@@ -255,36 +252,36 @@ public class MyStaticFunc : MonoBehaviour
 			}
 		}
 
-		Transform[] head = Bip001.GetComponentsInChildren<Transform>();
+		Transform[] skeleton = Bip001.GetComponentsInChildren<Transform>();
 		
-		List<string> stringout = new List<string>();
-		SkinnedMeshRenderer smrHero = temp.GetComponent<SkinnedMeshRenderer>();
+		List<string> boneNames = new List<string>();
+		SkinnedMeshRenderer smrHero = body.GetComponent<SkinnedMeshRenderer>();
 		foreach (Transform tf in smrHero.bones)  
 		{
-			stringout.Add(tf.name);
+			boneNames.Add(tf.name);
 		}
 		
 		// The body's bones are remapped by name onto the shared skeleton, keeping the original
 		// bone order. A name with no match is dropped, which shifts later indices against the
 		// mesh's bone weights.
-		foreach (string s in stringout)  
+		foreach (string s in boneNames)  
 		{
-			foreach (Transform t in head) 
+			foreach (Transform t in skeleton) 
 			{
 				if (s == t.name)
 				{
-					transform.Add(t);
+					bones.Add(t);
 					break;
 				}
 			}
 		}
 		
-		smrHero.bones = transform.ToArray();
+		smrHero.bones = bones.ToArray();
 		
 		// The body is moved under the player before the prefab root is destroyed, so it survives
-		// Destroy(g).
-		temp.transform.parent = PlayerObject.transform;
-		temp.transform.localPosition = new Vector3(0, 0, 0);
-		Destroy(g);
+		// Destroy(prefab).
+		body.transform.parent = PlayerObject.transform;
+		body.transform.localPosition = new Vector3(0, 0, 0);
+		Destroy(prefab);
 	}
 }

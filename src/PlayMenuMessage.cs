@@ -125,15 +125,15 @@ public class PlayMenuMessage : MonoBehaviour
         {
             UpXmlKey = true;
             //清除屏幕上的怪物，道具，障碍物，碎石
-            GameObject[] Monsters = GameObject.FindGameObjectsWithTag("Monsters");
-            foreach (GameObject Monster in Monsters)
+            GameObject[] monsters = GameObject.FindGameObjectsWithTag("Monsters");
+            foreach (GameObject monster in monsters)
             {
-                Destroy(Monster);
+                Destroy(monster);
             }
             GameObject[] DaoJus = GameObject.FindGameObjectsWithTag("DaoJu");
-            foreach (GameObject DaoJu1 in DaoJus)
+            foreach (GameObject daoJu in DaoJus)
             {
-                Destroy(DaoJu1);
+                Destroy(daoJu);
             }
             GameObject[] Zhangaizus = GameObject.FindGameObjectsWithTag("zhangaizu");
             foreach (GameObject zhangaizu in Zhangaizus)

@@ -293,7 +293,7 @@ public class Player : MonoBehaviour {
         {
             Destroy(BridePlayObject);
         }
-        string aa = string.Empty;
+        string brideName = string.Empty;
 
         switch (ppts.BridePlayID)
         {
@@ -302,32 +302,32 @@ public class Player : MonoBehaviour {
             case Bride.None:
                 return;
             case Bride.Bride10:
-                aa = "Bride10";
+                brideName = "Bride10";
                 break;
             case Bride.Bride20:
-                aa = "Bride20";
+                brideName = "Bride20";
                 break;
             case Bride.Bride30:
-                aa = "Bride30";
+                brideName = "Bride30";
                 break;
             case Bride.Bride40:
-                aa = "Bride40";
+                brideName = "Bride40";
                 break;
             default:
                 break;
         }
 
-        BridePlayObject = (GameObject)Instantiate(Resources.Load("Bride/" + aa));
+        BridePlayObject = (GameObject)Instantiate(Resources.Load("Bride/" + brideName));
 
-        Transform[] HeroChildTran1 = BridePlayObject.GetComponentsInChildren<Transform>();
-        foreach ( Transform Tran_Loop1 in HeroChildTran1 )
+        Transform[] brideBones = BridePlayObject.GetComponentsInChildren<Transform>();
+        foreach ( Transform bone in brideBones )
         {
 
             // Wings attach to the first child named "Bip001 Neck". If no such bone exists, the
             // bride appears without wings.
-            if ( Tran_Loop1.gameObject.name == "Bip001 Neck" )
+            if ( bone.gameObject.name == "Bip001 Neck" )
             {
-                GameObject tian = null;
+                GameObject wings = null;
 
                 // Integer division groups bride ratings into wing tiers. Ratings 0–4 use chibang0,
                 // 5–9 use chibang1, and 10 or more use chibang2. Only the lowest tier is scaled up
@@ -335,30 +335,30 @@ public class Player : MonoBehaviour {
                 switch ( ppts.BrideRating / 5 )
                 {
                     case 0:
-                        tian = (GameObject)Instantiate(Resources.Load("Bride/chibang0"));
+                        wings = (GameObject)Instantiate(Resources.Load("Bride/chibang0"));
                         break;
                     case 1:
-                        tian = (GameObject)Instantiate(Resources.Load("Bride/chibang1"));
+                        wings = (GameObject)Instantiate(Resources.Load("Bride/chibang1"));
                         break;
                     case 2:
-                        tian = (GameObject)Instantiate(Resources.Load("Bride/chibang2"));
+                        wings = (GameObject)Instantiate(Resources.Load("Bride/chibang2"));
                         break;
                     default:
-                        tian = (GameObject)Instantiate(Resources.Load("Bride/chibang2"));
+                        wings = (GameObject)Instantiate(Resources.Load("Bride/chibang2"));
                         break;
                 }
 
-                tian.transform.parent = Tran_Loop1;
-                tian.transform.localPosition = new Vector3(0.176f, -0.15f, -0.011f);
-                tian.transform.localRotation = Quaternion.Euler(new Vector3(-79.83557f, -94.51361f, -174.9255f));
+                wings.transform.parent = bone;
+                wings.transform.localPosition = new Vector3(0.176f, -0.15f, -0.011f);
+                wings.transform.localRotation = Quaternion.Euler(new Vector3(-79.83557f, -94.51361f, -174.9255f));
 
                 if ( ppts.BrideRating / 5 == 0 )
                 {
-                    tian.transform.localScale = new Vector3(1.4f, 1.4f, 1.4f);
+                    wings.transform.localScale = new Vector3(1.4f, 1.4f, 1.4f);
                 }
                 else
                 {
-                    tian.transform.localScale = new Vector3(1f, 1f, 1f);
+                    wings.transform.localScale = new Vector3(1f, 1f, 1f);
                 }
 
 
@@ -652,13 +652,13 @@ public class Player : MonoBehaviour {
                         // × deltaTime of the remaining gap. With MoveSpeed 10 at 50 fps, 20% of
                         // the gap closes per frame. The Left lane sits at x = 3 and the Right lane
                         // at x = -3.
-                        moveDirection.x = Mathf.Lerp(transform.position.x, 3f, MoveSpeed * (float)Time.deltaTime);
+                        moveDirection.x = Mathf.Lerp(transform.position.x, 3f, MoveSpeed * Time.deltaTime);
                         break;
                     case RunTrack.TrackCenter:
-                        moveDirection.x = Mathf.Lerp(transform.position.x, 0f, MoveSpeed * (float)Time.deltaTime);
+                        moveDirection.x = Mathf.Lerp(transform.position.x, 0f, MoveSpeed * Time.deltaTime);
                         break;
                     case RunTrack.TrackRight:
-                        moveDirection.x = Mathf.Lerp(transform.position.x, -3f, MoveSpeed * (float)Time.deltaTime);
+                        moveDirection.x = Mathf.Lerp(transform.position.x, -3f, MoveSpeed * Time.deltaTime);
                         break;
                     default:
                         break;
@@ -910,7 +910,7 @@ public class Player : MonoBehaviour {
 
     void XinShouTiShi()
     {
-        Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject(17, PlayerProperties.ppts.LevelType));
+        Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject((int)LocalMessageType.CC_GUIDE_CLICK_OPEN_LEVEL, PlayerProperties.ppts.LevelType));
     }
 
     /// <summary>
@@ -989,7 +989,7 @@ public class Player : MonoBehaviour {
     /// window is active. An active shield absorbs the whole hit and breaks instead of HP going
     /// down.
     /// </summary>
-    public void DotHeroHp(int HpIndex)
+    public void DotHeroHp(int damage)
     {
         if (HP <= 0)
         {
@@ -1014,9 +1014,9 @@ public class Player : MonoBehaviour {
         }
         else
         {
-            HP -= HpIndex;
+            HP -= damage;
             // xingxing drops by the same amount as HP. Start resets it to 3.
-            xingxing -= HpIndex;
+            xingxing -= damage;
 
 
             Amt.Play("Hit",0);
@@ -1192,10 +1192,10 @@ public class Player : MonoBehaviour {
         {
             return;
         }
-        GameObject[] ATKMonster = GameObject.FindGameObjectsWithTag("Monsters");
-        for (int i = 0; i < ATKMonster.Length; i++)
+        GameObject[] monsterObjects = GameObject.FindGameObjectsWithTag("Monsters");
+        for (int i = 0; i < monsterObjects.Length; i++)
         {
-            Monsters monsters = ATKMonster[i].GetComponent<Monsters>();
+            Monsters monsters = monsterObjects[i].GetComponent<Monsters>();
             if (monsters)
             {
                 // 10,000,000 damage is meant to exceed any monster's health. The true flag is
@@ -1212,10 +1212,10 @@ public class Player : MonoBehaviour {
             if (ppts.LevelType == 4)
             {
 
-                GameObject[] ATKMonster1 = GameObject.FindGameObjectsWithTag("Boss");
-                for (int i = 0; i < ATKMonster1.Length; i++)
+                GameObject[] bossObjects = GameObject.FindGameObjectsWithTag("Boss");
+                for (int i = 0; i < bossObjects.Length; i++)
                 {
-                    Monsters monsters = ATKMonster1[i].GetComponent<Monsters>();
+                    Monsters monsters = bossObjects[i].GetComponent<Monsters>();
                     if (monsters)
                     {
                         monsters.Lessblood(10000000, true);
@@ -1225,10 +1225,10 @@ public class Player : MonoBehaviour {
             }
             else
             {
-                GameObject[] ATKMonster1 = GameObject.FindGameObjectsWithTag("Boss");
-                for (int i = 0; i < ATKMonster1.Length; i++)
+                GameObject[] bossObjects = GameObject.FindGameObjectsWithTag("Boss");
+                for (int i = 0; i < bossObjects.Length; i++)
                 {
-                    BossRun brun = ATKMonster1[i].GetComponent<BossRun>();
+                    BossRun brun = bossObjects[i].GetComponent<BossRun>();
                     brun.DotHp(10000000);
                 }
             }
@@ -1548,11 +1548,11 @@ public class Player : MonoBehaviour {
         {
             Srg.JinbiNember += 1;
         }
-        GameObject zhuanxiangobj = (GameObject)Instantiate(Resources.Load("Audio/CoinCollectFlash"));
+        GameObject flash = (GameObject)Instantiate(Resources.Load("Audio/CoinCollectFlash"));
         Srg.JinbiLabel.text = Srg.JinbiNember.ToString();
 
-        zhuanxiangobj.transform.parent = transform;
-        zhuanxiangobj.transform.localPosition = new Vector3(0f, 1.3f, 0f);
+        flash.transform.parent = transform;
+        flash.transform.localPosition = new Vector3(0f, 1.3f, 0f);
 
     }
 
@@ -1564,9 +1564,9 @@ public class Player : MonoBehaviour {
     //金币
     public void ChiProps_Money_Glod(Collider other)
     {
-        GameObject zhuanxiangobj = (GameObject)Instantiate(Resources.Load("Audio/PropCollectFlash"));
-        zhuanxiangobj.transform.parent = transform;
-        zhuanxiangobj.transform.localPosition = new Vector3(0f, 1.3f, 0f);
+        GameObject flash = (GameObject)Instantiate(Resources.Load("Audio/PropCollectFlash"));
+        flash.transform.parent = transform;
+        flash.transform.localPosition = new Vector3(0f, 1.3f, 0f);
 
         // The gold pickup adds no coins. It switches on 10 s of double coins, or restarts that
         // timer.
@@ -1579,9 +1579,9 @@ public class Player : MonoBehaviour {
     {
         reqiqiu = true;
 
-        GameObject zhuanxiangobj = (GameObject)Instantiate(Resources.Load("Audio/PropCollectFlash"));
-        zhuanxiangobj.transform.parent = transform;
-        zhuanxiangobj.transform.localPosition = new Vector3(0f, 1.3f, 0f);
+        GameObject flash = (GameObject)Instantiate(Resources.Load("Audio/PropCollectFlash"));
+        flash.transform.parent = transform;
+        flash.transform.localPosition = new Vector3(0f, 1.3f, 0f);
         // Setup runs only when no balloon object exists. A second balloon picked up during one
         // only re-sets the flag, and reqiqiuTime keeps counting from where it was.
         if ( reqiqiuObject == null )
@@ -1624,9 +1624,9 @@ public class Player : MonoBehaviour {
     //积分
     public void ChiProps_Skill_Integral(Collider other)
     {
-        GameObject zhuanxiangobj = (GameObject)Instantiate(Resources.Load("Audio/PropCollectFlash"));
-        zhuanxiangobj.transform.parent = transform;
-        zhuanxiangobj.transform.localPosition = new Vector3(0f, 1.3f, 0f);
+        GameObject flash = (GameObject)Instantiate(Resources.Load("Audio/PropCollectFlash"));
+        flash.transform.parent = transform;
+        flash.transform.localPosition = new Vector3(0f, 1.3f, 0f);
 
         Destroy(other.gameObject);
         
@@ -1635,9 +1635,9 @@ public class Player : MonoBehaviour {
     //加速
     public void ChiProps_Skill_Speed(Collider other)
     {
-        GameObject zhuanxiangobj = (GameObject)Instantiate(Resources.Load("Audio/PropCollectFlash"));
-        zhuanxiangobj.transform.parent = transform;
-        zhuanxiangobj.transform.localPosition = new Vector3(0f, 1.3f, 0f);
+        GameObject flash = (GameObject)Instantiate(Resources.Load("Audio/PropCollectFlash"));
+        flash.transform.parent = transform;
+        flash.transform.localPosition = new Vector3(0f, 1.3f, 0f);
 
         if ( benpao == null )
         {
@@ -1664,9 +1664,9 @@ public class Player : MonoBehaviour {
     //鞋子
     public void ChiProps_Skill_Shoes(Collider other)
     {
-        GameObject zhuanxiangobj = (GameObject)Instantiate(Resources.Load("Audio/PropCollectFlash"));
-        zhuanxiangobj.transform.parent = transform;
-        zhuanxiangobj.transform.localPosition = new Vector3(0f, 1.3f, 0f);
+        GameObject flash = (GameObject)Instantiate(Resources.Load("Audio/PropCollectFlash"));
+        flash.transform.parent = transform;
+        flash.transform.localPosition = new Vector3(0f, 1.3f, 0f);
         Amt.SetBool("Floating", true);
 
         // The shoes launch the player with 25 vertical speed, about 25² / 70 ≈ 8.9 units high,
@@ -1680,9 +1680,9 @@ public class Player : MonoBehaviour {
     //磁铁
     public void ChiProps_Skill_Magnet(Collider other)
     {
-        GameObject zhuanxiangobj = (GameObject)Instantiate(Resources.Load("Audio/PropCollectFlash"));
-        zhuanxiangobj.transform.parent = transform;
-        zhuanxiangobj.transform.localPosition = new Vector3(0f, 1.3f, 0f);
+        GameObject flash = (GameObject)Instantiate(Resources.Load("Audio/PropCollectFlash"));
+        flash.transform.parent = transform;
+        flash.transform.localPosition = new Vector3(0f, 1.3f, 0f);
 
         if (citie == null)
         {
@@ -1705,9 +1705,9 @@ public class Player : MonoBehaviour {
     //护盾
     public void ChiProps_Skill_Shield(Collider other)
     {
-        GameObject zhuanxiangobj = (GameObject)Instantiate(Resources.Load("Audio/PropCollectFlash"));
-        zhuanxiangobj.transform.parent = transform;
-        zhuanxiangobj.transform.localPosition = new Vector3(0f, 1.3f, 0f);
+        GameObject flash = (GameObject)Instantiate(Resources.Load("Audio/PropCollectFlash"));
+        flash.transform.parent = transform;
+        flash.transform.localPosition = new Vector3(0f, 1.3f, 0f);
 
         if ( hudun == null )
         {
@@ -1861,9 +1861,9 @@ public class Player : MonoBehaviour {
 
     void CreateCoinCollectFlash()
     {
-        GameObject zhuanxiangobj = (GameObject)Instantiate(Resources.Load("Audio/CoinCollectFlash"));
-        zhuanxiangobj.transform.parent = transform;
-        zhuanxiangobj.transform.localPosition = new Vector3(0f, 1.3f, 0f);
+        GameObject flash = (GameObject)Instantiate(Resources.Load("Audio/CoinCollectFlash"));
+        flash.transform.parent = transform;
+        flash.transform.localPosition = new Vector3(0f, 1.3f, 0f);
     }
 
     #region 判断冲刺领奖

@@ -8,10 +8,10 @@ public class ScaleScript : MonoBehaviour {
         m_scale = this.gameObject.GetComponent<TweenScale>();
         // Runs once the forward scale finishes: wait 1 s, play in reverse, then destroy the object
         // 2 s later, 3 s after the forward tween ends.
-        m_scale.SetOnFinished(delegate() { StartCoroutine(WaitTiReverse()); });
+        m_scale.SetOnFinished(delegate() { StartCoroutine(WaitToReverse()); });
 	}
 
-    IEnumerator WaitTiReverse()
+    IEnumerator WaitToReverse()
     {
         yield return new WaitForSeconds(1.0f);
         m_scale.PlayReverse();

@@ -98,15 +98,15 @@ public class SceneRungame : MonoBehaviour
     {
         // Difficulty rises one step per 500 distance and is capped at 35; for example 3200 m gives
         // 6.
-        int FractionPoor = (int)Fraction / 500;
-        if (FractionPoor >= 35)
+        int fractionStep = (int)Fraction / 500;
+        if (fractionStep >= 35)
         {
-            FractionPoor = 35;
+            fractionStep = 35;
         }
         if (ppts.LevelType == 5)
         {
-            LoadMonstersSmall = 1 + FractionPoor;
-            LoadMonstersGreat = 6 + FractionPoor;
+            LoadMonstersSmall = 1 + fractionStep;
+            LoadMonstersGreat = 6 + fractionStep;
         }
         else
         {
@@ -439,9 +439,9 @@ public class SceneRungame : MonoBehaviour
         }
         // Picks a random layout asset in [Small, Great) and parses its text as XML; any child that
         // fails to place is skipped silently by the catch below.
-        string path = Resources.Load(LoadMonstersPath + Random.Range(LoadMonstersSmall, LoadMonstersGreat)).ToString();
+        string layoutXml = Resources.Load(LoadMonstersPath + Random.Range(LoadMonstersSmall, LoadMonstersGreat)).ToString();
         XmlDocument xml = new XmlDocument();
-        xml.LoadXml(path);
+        xml.LoadXml(layoutXml);
         XmlNodeList maps = xml.SelectSingleNode("map").ChildNodes;
 
 
@@ -454,7 +454,7 @@ public class SceneRungame : MonoBehaviour
                     // Props are placed about half the time and ShouJi about 40% of the time.
                     if (Random.Range(0, 100) >= 50)
                     {
-                        GetsuijiDate(item, index, "Props", Kaishi);
+                        GetsuijiData(item, index, "Props", Kaishi);
                     }
                 }
                 else if (item.GetAttribute("name") == "ShouJi")
@@ -464,7 +464,7 @@ public class SceneRungame : MonoBehaviour
 						if (ppts.LevelType == 1)
 						{
 							
-							GameObject glod = (GameObject)Instantiate(Resources.Load("ObstaclePrefab/" + ppts.CollectionType));
+							GameObject collection = (GameObject)Instantiate(Resources.Load("ObstaclePrefab/" + ppts.CollectionType));
 							Vector3 vet = Vector3.zero;
 							foreach (XmlElement item2 in item.ChildNodes)
 							{
@@ -483,20 +483,20 @@ public class SceneRungame : MonoBehaviour
 							}
 							if (Kaishi)
 							{
-								glod.transform.position = vet + new Vector3(0, 0, index * 100 + 50);
+								collection.transform.position = vet + new Vector3(0, 0, index * 100 + 50);
 							}
 							else
 							{
-								glod.transform.position = vet + new Vector3(0, 0, index * 100);
+								collection.transform.position = vet + new Vector3(0, 0, index * 100);
 							}
-							glod.transform.parent = SceneRunObject[index].transform;
-							glod.name = ppts.CollectionType;
+							collection.transform.parent = SceneRunObject[index].transform;
+							collection.name = ppts.CollectionType;
 						}
                     }
                 }
                 else
                 {
-						GetmapDate(item, index, item.GetAttribute("name"), Kaishi);
+						GetmapData(item, index, item.GetAttribute("name"), Kaishi);
                 }
             }
             catch (System.Exception)
@@ -506,35 +506,35 @@ public class SceneRungame : MonoBehaviour
         }
     }
     //随机最底层障碍
-    private void GetsuijiDate(XmlElement _map, int index, string daojuName, bool Kaishi)
+    private void GetsuijiData(XmlElement _map, int index, string daojuName, bool Kaishi)
     {
         // The int range 0..5 means case 6 is never hit; case 5 gives balloons only in level type 5
         // and gold elsewhere.
         switch (Random.Range(0, 6))
         {
             case 0:
-                GetmapDate(_map, index, "Props_Money_Glod", Kaishi);
+                GetmapData(_map, index, "Props_Money_Glod", Kaishi);
                 break;
             case 1:
-                GetmapDate(_map, index, "Props_Skill_Speed", Kaishi);
+                GetmapData(_map, index, "Props_Skill_Speed", Kaishi);
                 break;
             case 2:
-                GetmapDate(_map, index, "Props_Skill_Integral", Kaishi);
+                GetmapData(_map, index, "Props_Skill_Integral", Kaishi);
                 break;
             case 3:
-                GetmapDate(_map, index, "Props_Skill_Magnet", Kaishi);
+                GetmapData(_map, index, "Props_Skill_Magnet", Kaishi);
                 break;
             case 4:
-                GetmapDate(_map, index, "Props_Skill_Shield", Kaishi);
+                GetmapData(_map, index, "Props_Skill_Shield", Kaishi);
                 break;
             case 5:
                 if (ppts.LevelType == 5)
                 {
-                    GetmapDate(_map, index, "Props_Skill_Balloon", Kaishi);
+                    GetmapData(_map, index, "Props_Skill_Balloon", Kaishi);
                 }
                 else
                 {
-                    GetmapDate(_map, index, "Props_Money_Glod", Kaishi);
+                    GetmapData(_map, index, "Props_Money_Glod", Kaishi);
                 }
                 break;
             case 6: 
@@ -546,11 +546,11 @@ public class SceneRungame : MonoBehaviour
 
     }
     //加载底层障碍
-    private void GetmapDate(XmlElement _map, int index, string daojuName, bool Kaishi)
+    private void GetmapData(XmlElement _map, int index, string daojuName, bool Kaishi)
     {
         // The element name picks the prefab under ObstaclePrefab/; X/Y/Z children give its offset,
         // and missing ones stay 0.
-        GameObject alert = (GameObject)Instantiate(Resources.Load("ObstaclePrefab/" + daojuName));
+        GameObject obstacle = (GameObject)Instantiate(Resources.Load("ObstaclePrefab/" + daojuName));
         Vector3 vet = Vector3.zero;
         foreach (XmlElement item2 in _map.ChildNodes)
         {
@@ -571,15 +571,15 @@ public class SceneRungame : MonoBehaviour
         // start layout.
         if (Kaishi)
         {
-            alert.transform.position = vet + new Vector3(0, 0, index * 100 + 50);
+            obstacle.transform.position = vet + new Vector3(0, 0, index * 100 + 50);
         }
         else
         {
-            alert.transform.position = vet + new Vector3(0, 0, index * 100);
+            obstacle.transform.position = vet + new Vector3(0, 0, index * 100);
         }
-        alert.transform.parent = SceneRunObject[index].transform;
+        obstacle.transform.parent = SceneRunObject[index].transform;
 
-        alert.name = daojuName;
+        obstacle.name = daojuName;
     }
 
     ///<summary>
@@ -599,10 +599,10 @@ public class SceneRungame : MonoBehaviour
 
         if (LoadMonstersTime <= 0)
         {
-            int Monstersafe = Random.Range(1, 4);
+            int monsterCount = Random.Range(1, 4);
 
             // Spawns 1 to 3 monsters per wave, with lanes set by i-1, i.e. -1, 0, 1.
-            for (int i = 0; i < Monstersafe; i++)
+            for (int i = 0; i < monsterCount; i++)
             {
                 int index = Random.Range(0, MonstersID.Length);
                 // Loops forever if every ID is "0".

@@ -30,12 +30,12 @@ public class SkillEffects : MonoBehaviour {
             }
             for (int i = 0; i < 4; i++)
             {
-                GameObject Master = (GameObject)Instantiate(Resources.Load("SpecialEfficacy/XL_daoju_jinbi"));
-                Master.name = "Coin";
-                Master.transform.position = other.transform.position + new Vector3(0, 1.2F, 0);
+                GameObject coin = (GameObject)Instantiate(Resources.Load("SpecialEfficacy/XL_daoju_jinbi"));
+                coin.name = "Coin";
+                coin.transform.position = other.transform.position + new Vector3(0, 1.2F, 0);
                 // Each hit drops 4 coins that pop upward with a random spread sideways and along
                 // z.
-                Master.GetComponent<Rigidbody>().AddForce(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(1000, 1100), UnityEngine.Random.Range(-1f, 1f) * 1000);
+                coin.GetComponent<Rigidbody>().AddForce(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(1000, 1100), UnityEngine.Random.Range(-1f, 1f) * 1000);
             }
             // Monsters and the boss take SkillATK damage; every other matched tag is destroyed
             // outright.

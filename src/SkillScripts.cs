@@ -1,12 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// The run HUD's weapon skill: xxx() casts a wave that leaves the runner along the track, as wide
+/// The run HUD's weapon skill: CastWeaponSkill() casts a wave that leaves the runner along the track, as wide
 /// as the three lanes, and hits the monsters and obstacles it meets with the skill's damage.
 /// </summary>
 public class SkillScripts : MonoBehaviour
 {
-    public void xxx()
+    public void CastWeaponSkill()
     {
         PlayerProperties ppts = PlayerProperties.ppts;
         GameObject wave = new GameObject("SkillEffects");

@@ -161,7 +161,7 @@ public class SkillTipViewModule : ViewModule
 		// closes the dialog.
 		if (Application.loadedLevelName == "GamePlay")
 		{
-			Player.MyStaticPlayer.pmm.skillScripts.xxx();
+			Player.MyStaticPlayer.pmm.skillScripts.CastWeaponSkill();
 		}
 		this.Close();
 	}

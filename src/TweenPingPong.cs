@@ -10,36 +10,28 @@ public class TweenPingPong : MonoBehaviour
 	/// <summary>
 	/// True means the next click plays forward.
 	/// </summary>
-	private bool m_ok = true;
+	private bool m_forwardNext = true;
 	public void OnClick()
 	{
-		this.SetMove(this.m_ok);
+		this.SetMove(this.m_forwardNext);
 		// Flipped after the move so that the first click always plays forward.
-		this.m_ok = !this.m_ok;
-		Debug.Log(this.m_ok);
+		this.m_forwardNext = !this.m_forwardNext;
+		Debug.Log(this.m_forwardNext);
 	}
 	private void SetMove(bool isTo)
 	{
 		if (isTo)
 		{
-			using (List<TweenScale>.Enumerator enumerator = this.m_scale.GetEnumerator())
+			foreach (TweenScale scale in this.m_scale)
 			{
-				while (enumerator.MoveNext())
-				{
-					TweenScale current = enumerator.Current;
-					current.PlayForward();
-				}
-				return;
+				scale.PlayForward();
 			}
+			return;
 		}
-		using (List<TweenScale>.Enumerator enumerator2 = this.m_scale.GetEnumerator())
+		foreach (TweenScale scale in this.m_scale)
 		{
-			while (enumerator2.MoveNext())
-			{
-				TweenScale current2 = enumerator2.Current;
-				Debug.Log(current2.name);
-				current2.PlayReverse();
-			}
+			Debug.Log(scale.name);
+			scale.PlayReverse();
 		}
 	}
 }

@@ -20,7 +20,7 @@ public class ZhaDan : MonoBehaviour {
 	void Update () {
         // Destroy is deferred, so the rest of this frame still runs after reaching z <= 0.
         if (transform.position.z <= 0)
-            Destroy(gameObject.gameObject);
+            Destroy(gameObject);
 
         // TiZhadan 0 rolls along the lane. 1 re-aims once at the boss and becomes 2. Any other
         // value flies until z reaches the boss.
@@ -62,7 +62,7 @@ public class ZhaDan : MonoBehaviour {
             GameObject go1 = (GameObject)Instantiate(Resources.Load("SpecialEfficacy/New_lihua"));
             go1.transform.position = transform.position;
             Bossobject.GetComponent<BossRun>().DotHp(ATK);
-            Destroy(gameObject.gameObject);
+            Destroy(gameObject);
         }
         transform.position -= Runvector3 * Time.deltaTime;
 	}

@@ -19,15 +19,12 @@ namespace Monster
 		/// </summary>
 		protected override void Hurting()
 		{
-			GameObject[] array = GameObject.FindGameObjectsWithTag("Monsters");
-			GameObject[] array2 = array;
-			for (int i = 0; i < array2.Length; i++)
+			foreach (GameObject monsterObject in GameObject.FindGameObjectsWithTag("Monsters"))
 			{
-				GameObject gameObject = array2[i];
-				Monsters component = gameObject.GetComponent<Monsters>();
-				if (component && component.RunMonsterWho != MonsterWho.BaoZouNiao)
+				Monsters monster = monsterObject.GetComponent<Monsters>();
+				if (monster && monster.RunMonsterWho != MonsterWho.BaoZouNiao)
 				{
-					component.Blow(Random.Range(0f, 0.5f), base.HurtingNumber, false);
+					monster.Blow(Random.Range(0f, 0.5f), base.HurtingNumber, false);
 				}
 			}
 		}

@@ -15,35 +15,29 @@ namespace Monster
 		}
 		protected override void Hurting()
 		{
-			GameObject[] array = GameObject.FindGameObjectsWithTag("Monsters");
-			GameObject[] array2 = array;
-			for (int i = 0; i < array2.Length; i++)
+			foreach (GameObject monsterObject in GameObject.FindGameObjectsWithTag("Monsters"))
 			{
-				GameObject gameObject = array2[i];
-				Monsters component = gameObject.GetComponent<Monsters>();
-				if (component)
+				Monsters monster = monsterObject.GetComponent<Monsters>();
+				if (monster)
 				{
 					// Delayed knockback damage for all monsters, between 0.5 and 1 second later.
-					component.Blow(Random.Range(0.5f, 1f), base.HurtingNumber, false);
+					monster.Blow(Random.Range(0.5f, 1f), base.HurtingNumber, false);
 				}
 			}
-			Player component2 = GameObject.Find("Player").GetComponent<Player>();
-			if (component2)
+			Player player = GameObject.Find("Player").GetComponent<Player>();
+			if (player)
 			{
 				// Costs the hero 1 HP every time it goes off.
-				component2.DotHeroHp(1);
+				player.DotHeroHp(1);
 			}
-			GameObject[] array3 = GameObject.FindGameObjectsWithTag("Monsters");
-			GameObject[] array4 = array3;
-			for (int j = 0; j < array4.Length; j++)
+			foreach (GameObject monsterObject in GameObject.FindGameObjectsWithTag("Monsters"))
 			{
-				GameObject gameObject2 = array4[j];
-				Monsters component3 = gameObject2.GetComponent<Monsters>();
+				Monsters monster = monsterObject.GetComponent<Monsters>();
 				// Immediate second hit with isMiaosha, which applies at any distance and never
 				// drops new bombs.
-				if (component3)
+				if (monster)
 				{
-					component3.Lessblood(PlayerProperties.ppts.BombATK, true);
+					monster.Lessblood(PlayerProperties.ppts.BombATK, true);
 				}
 			}
 		}
