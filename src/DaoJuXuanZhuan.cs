@@ -64,7 +64,7 @@ public class DaoJuXuanZhuan : MonoBehaviour {
             }
             // When LevelType is 1, an object whose name equals CollectionType is also counted as a
             // collected item.
-            if (PlayerProperties.ppts.LevelType==1)
+            if (PlayerProperties.ppts.LevelType==LevelWindowType.COLLECTLEVEL)
             {
                 if (this.gameObject.name == PlayerProperties.ppts.CollectionType)
                 {

@@ -285,13 +285,13 @@ public class GuanKaRun : MonoBehaviour {
                         moshi.GetComponent<UISprite>().spriteName = "moshi" + MoShi;
                         switch (MoShi)
                         {
-                            case 1: moshi.transform.localPosition = new Vector3(-28, 54, 0);
+                            case LevelWindowType.COLLECTLEVEL: moshi.transform.localPosition = new Vector3(-28, 54, 0);
                                 break;
-                            case 2: moshi.transform.localPosition = new Vector3(0, 44, 0);
+                            case LevelWindowType.BATTLELEVEL: moshi.transform.localPosition = new Vector3(0, 44, 0);
                                 break;
-                            case 3: moshi.transform.localPosition = new Vector3(8, 51, 0);
+                            case LevelWindowType.MOTHERLEVELSTATE: moshi.transform.localPosition = new Vector3(8, 51, 0);
                                 break;
-                            case 4: moshi.transform.localPosition = new Vector3(0, 49, 0);
+                            case LevelWindowType.GIANTRUBBERDUCKLEVELSTATE: moshi.transform.localPosition = new Vector3(0, 49, 0);
                                 break;
 
                             default:
@@ -362,7 +362,7 @@ public class GuanKaRun : MonoBehaviour {
                             {
                                 // In mode 4 this forces YaZi, but a 杀怪ID element placed after it
                                 // overrides that.
-                                if (MoShi == 4)
+                                if (MoShi == LevelWindowType.GIANTRUBBERDUCKLEVELSTATE)
                                 {
                                     gkm.MonstersATKID = "YaZi";
                                 }

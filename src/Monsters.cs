@@ -472,7 +472,7 @@ public class Monsters : MonoBehaviour
             {
                 // In level type 2, killing the monster kind named by MonstersATKID advances the
                 // level goal.
-                if (ppts.LevelType == 2 && ppts.MonstersATKID == RunMonsterWho.ToString())
+                if (ppts.LevelType == LevelWindowType.BATTLELEVEL && ppts.MonstersATKID == RunMonsterWho.ToString())
                 {
                     PlayerObject.GetComponent<Player>().GuoGuanMonstersSet();
                 }

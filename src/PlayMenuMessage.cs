@@ -180,8 +180,8 @@ public class PlayMenuMessage : MonoBehaviour
                 ZhanTingKey = false;
                 DaoJiShi.gameObject.SetActive(false);
                 // The first countdown, from Start, starts the run; level type 4 fights standing.
-                if (!srg.KaiShiJiaGuai && ppts.LevelType != 4) srg.RunSpeed = srg.RunSpeedKey;
-                if (!srg.KaiShiJiaGuai && (ppts.LevelType == 1 || ppts.LevelType == 4)) PlayerMessage.Invoke("XinShouTiShi", 0.5f);
+                if (!srg.KaiShiJiaGuai && ppts.LevelType != LevelWindowType.GIANTRUBBERDUCKLEVELSTATE) srg.RunSpeed = srg.RunSpeedKey;
+                if (!srg.KaiShiJiaGuai && (ppts.LevelType == LevelWindowType.COLLECTLEVEL || ppts.LevelType == LevelWindowType.GIANTRUBBERDUCKLEVELSTATE)) PlayerMessage.Invoke("XinShouTiShi", 0.5f);
                 srg.KaiShiJiaGuai = true;
                 if (srg.KaiShiJiaGuai)
                 {
@@ -252,10 +252,10 @@ public class PlayMenuMessage : MonoBehaviour
                 string checkpointInformation = "关卡目标: ";
                 switch (ppts.LevelType)
                 {
-                    case 1: checkpointInformation = "收集" + ppts.CollectionNumber + "个物品"; break;
-                    case 2: checkpointInformation = "奔跑500米后杀死" + ppts.MonstersNumber + "只怪物"; break;
-                    case 3: checkpointInformation = "奔跑500米后智斗" + ppts.YueMuNumber + "岳母"; break;
-                    case 4: checkpointInformation = "杀死" + ppts.BossNumber + "个大黄鸭"; break;
+                    case LevelWindowType.COLLECTLEVEL: checkpointInformation = "收集" + ppts.CollectionNumber + "个物品"; break;
+                    case LevelWindowType.BATTLELEVEL: checkpointInformation = "奔跑500米后杀死" + ppts.MonstersNumber + "只怪物"; break;
+                    case LevelWindowType.MOTHERLEVELSTATE: checkpointInformation = "奔跑500米后智斗" + ppts.YueMuNumber + "岳母"; break;
+                    case LevelWindowType.GIANTRUBBERDUCKLEVELSTATE: checkpointInformation = "杀死" + ppts.BossNumber + "个大黄鸭"; break;
                     case 5: checkpointInformation = "极限生存"; break;
                     
                 }
@@ -294,10 +294,10 @@ public class PlayMenuMessage : MonoBehaviour
         string checkpointInformation = "关卡目标: ";
         switch (ppts.LevelType)
         {
-            case 1: checkpointInformation = "收集" + ppts.CollectionNumber + "个物品"; break;
-            case 2: checkpointInformation = "奔跑500米后杀死" + ppts.MonstersNumber + "只怪物"; break;
-            case 3: checkpointInformation = "奔跑500米后智斗" + ppts.YueMuNumber + "岳母"; break;
-            case 4: checkpointInformation = "杀死" + ppts.BossNumber + "个大黄鸭"; break;
+            case LevelWindowType.COLLECTLEVEL: checkpointInformation = "收集" + ppts.CollectionNumber + "个物品"; break;
+            case LevelWindowType.BATTLELEVEL: checkpointInformation = "奔跑500米后杀死" + ppts.MonstersNumber + "只怪物"; break;
+            case LevelWindowType.MOTHERLEVELSTATE: checkpointInformation = "奔跑500米后智斗" + ppts.YueMuNumber + "岳母"; break;
+            case LevelWindowType.GIANTRUBBERDUCKLEVELSTATE: checkpointInformation = "杀死" + ppts.BossNumber + "个大黄鸭"; break;
             case 5: checkpointInformation = "极限生存"; break;
 
         }

@@ -145,7 +145,7 @@ public class Player : MonoBehaviour {
 
         // Level type 4 starts directly in fighting mode with its own sky. All other types start as
         // a parkour run.
-        if (ppts.LevelType == 4)
+        if (ppts.LevelType == LevelWindowType.GIANTRUBBERDUCKLEVELSTATE)
         {
             GamePlayStatus = PlayStatus.Fighting;
 
@@ -168,19 +168,19 @@ public class Player : MonoBehaviour {
         // goal from a different PlayerProperties field.
         switch (ppts.LevelType)
         {
-            case 1://采集
+            case LevelWindowType.COLLECTLEVEL://采集
                 GuoGuanTiaoJian = ppts.CollectionNumber;
 
                 break;
-            case 2://刷怪
+            case LevelWindowType.BATTLELEVEL://刷怪
                 GuoGuanTiaoJian = ppts.MonstersNumber;
 
                 break;
-            case 3://月木
+            case LevelWindowType.MOTHERLEVELSTATE://月木
                 GuoGuanTiaoJian = ppts.YueMuNumber;
 
                 break;
-            case 4://boss
+            case LevelWindowType.GIANTRUBBERDUCKLEVELSTATE://boss
                 GuoGuanTiaoJian = ppts.BossNumber;
 
                 break;
@@ -188,19 +188,19 @@ public class Player : MonoBehaviour {
                 break;
         }
 
-        if (ppts.LevelType == 1)
+        if (ppts.LevelType == LevelWindowType.COLLECTLEVEL)
         {
             MuBiaoTouXiang.spriteName = ppts.CollectionType;
         }
-        else if (ppts.LevelType == 2)
+        else if (ppts.LevelType == LevelWindowType.BATTLELEVEL)
         {
             MuBiaoTouXiang.spriteName = ppts.MonstersATKID;
         }
-        else if (ppts.LevelType == 3)
+        else if (ppts.LevelType == LevelWindowType.MOTHERLEVELSTATE)
         {
             MuBiaoTouXiang.spriteName = "Boss";
         }
-        else if (ppts.LevelType == 4)
+        else if (ppts.LevelType == LevelWindowType.GIANTRUBBERDUCKLEVELSTATE)
         {
             MuBiaoTouXiang.spriteName = "DaHuangYa";
         }
@@ -541,7 +541,7 @@ public class Player : MonoBehaviour {
         {
             HeroObject.SetActive(true);
 
-            if ( ppts.LevelType == 4 )
+            if ( ppts.LevelType == LevelWindowType.GIANTRUBBERDUCKLEVELSTATE )
             {
                 MyStaticPlayer.Amt.Play("Yundong");
                 Amt.SetInteger("RunState", 3);
@@ -940,7 +940,7 @@ public class Player : MonoBehaviour {
         BiSha(false);
 
 
-        if (ppts.LevelType == 4)
+        if (ppts.LevelType == LevelWindowType.GIANTRUBBERDUCKLEVELSTATE)
         {
             Amt.Play("WangDongChengStand");
         }
@@ -1209,7 +1209,7 @@ public class Player : MonoBehaviour {
         {
             // In fighting levels, bosses carry Monsters. Elsewhere, objects tagged Boss are
             // expected to have BossRun, because its result is used without a null check.
-            if (ppts.LevelType == 4)
+            if (ppts.LevelType == LevelWindowType.GIANTRUBBERDUCKLEVELSTATE)
             {
 
                 GameObject[] bossObjects = GameObject.FindGameObjectsWithTag("Boss");
@@ -1815,7 +1815,7 @@ public class Player : MonoBehaviour {
 
 
         //过关卡吃采集
-        if (ppts.LevelType == 1 && other.gameObject.name == ppts.CollectionType)
+        if (ppts.LevelType == LevelWindowType.COLLECTLEVEL && other.gameObject.name == ppts.CollectionType)
         {
             GuoGuanMonstersSet();
             Destroy(other.gameObject);

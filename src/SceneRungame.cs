@@ -52,7 +52,7 @@ public class SceneRungame : MonoBehaviour
         JinbiNember = 0;
 
         // Level type 4 starts with tile 0, one random tile, then tile -1, and places no obstacles.
-        if (ppts.LevelType == 4)//临时修改，不关闭地图地块车流等
+        if (ppts.LevelType == LevelWindowType.GIANTRUBBERDUCKLEVELSTATE)//临时修改，不关闭地图地块车流等
         {
             SceneRunObject[0] = (GameObject)Instantiate(Resources.Load(LoadScenePath + 0));
             SceneRunObject[0].transform.parent = transform;
@@ -208,7 +208,7 @@ public class SceneRungame : MonoBehaviour
             SetMonstersSmall();
         }
         //判断是否为关卡状态
-        if ((ppts.LevelType == 4))
+        if ((ppts.LevelType == LevelWindowType.GIANTRUBBERDUCKLEVELSTATE))
         {
             // Only one duck exists at a time; a new one comes 5 s after the previous one is
             // destroyed.
@@ -364,17 +364,17 @@ public class SceneRungame : MonoBehaviour
     {
         // Level type 1 never changes state, and nothing changes before 300 distance or while in
         // balloon mode.
-        if (ppts.LevelType != 1 && mi >= 300 && !PL.reqiqiu)
+        if (ppts.LevelType != LevelWindowType.COLLECTLEVEL && mi >= 300 && !PL.reqiqiu)
         {
             switch (PL.GamePlayStatus)
             {
                 case PlayStatus.Parkour://跑酷状态下进行一次过渡状态
-                    if (ppts.LevelType == 3)
+                    if (ppts.LevelType == LevelWindowType.MOTHERLEVELSTATE)
                     {
                         PL.GamePlayStatus = PlayStatus.ParkourToBoss;
                         SceneLoadMessageSet();
                     }
-                    if (ppts.LevelType == 2)
+                    if (ppts.LevelType == LevelWindowType.BATTLELEVEL)
                     {
                         PL.GamePlayStatus = PlayStatus.ParkourToFighting;
                         GuoduKuai();
@@ -461,7 +461,7 @@ public class SceneRungame : MonoBehaviour
                 {
                     if (Random.Range(0, 100) >= 60)
                     {
-						if (ppts.LevelType == 1)
+						if (ppts.LevelType == LevelWindowType.COLLECTLEVEL)
 						{
 							
 							GameObject collection = (GameObject)Instantiate(Resources.Load("ObstaclePrefab/" + ppts.CollectionType));
