@@ -15,9 +15,9 @@ public class AboutViewModule : ViewModule
 
     public override void OnCreate()
     {
-        Dictionary<string, GameObject> Fu = ViewTool.collectAllGameObjects(LocalObject);
-        m_aboutLabel = Fu["AboutLabel"].GetComponent<UILabel>();
-        Fu["ColosButton"].GetComponent<UIButton>().onClick.Add(new EventDelegate(OnClickCloseButton));
+        Dictionary<string, GameObject> dic = ViewTool.collectAllGameObjects(LocalObject);
+        m_aboutLabel = dic["AboutLabel"].GetComponent<UILabel>();
+        dic["ColosButton"].GetComponent<UIButton>().onClick.Add(new EventDelegate(OnClickCloseButton));
         SDKListen.m_builder.PostAboutWindow(SetAboutText);
     }
     void SetAboutText(string info)

@@ -29,13 +29,13 @@ public class ChooseTipViewModule : ViewModule
     }
     public override void OnCreate()
     {
-        Dictionary<string, GameObject> Fu = ViewTool.collectAllGameObjects(LocalObject);
-        m_ok = Fu["quedingbutton"].GetComponent<UIButton>();
-        m_no = Fu["quxiaobutton"].GetComponent<UIButton>();
+        Dictionary<string, GameObject> dic = ViewTool.collectAllGameObjects(LocalObject);
+        m_ok = dic["quedingbutton"].GetComponent<UIButton>();
+        m_no = dic["quxiaobutton"].GetComponent<UIButton>();
 
-        m_label = Fu["Shuoming"].GetComponent<UILabel>();
-        m_Shoufei = Fu["Shoufei"].GetComponent<UILabel>();
-        m_GouMai = Fu["GouMai"].GetComponent<UILabel>();
+        m_label = dic["Shuoming"].GetComponent<UILabel>();
+        m_Shoufei = dic["Shoufei"].GetComponent<UILabel>();
+        m_GouMai = dic["GouMai"].GetComponent<UILabel>();
 
         m_ok.onClick.Add(new EventDelegate(OnClickOkButton));
         m_no.onClick.Add(new EventDelegate(OnClickNoButton));

@@ -18,12 +18,12 @@ public class DetectiveViewModule : ViewModule
     }
     public override void OnCreate()
     {
-        Dictionary<string, GameObject> Fu = ViewTool.collectAllGameObjects(LocalObject);
-        Fu["ColosButton"].GetComponent<UIButton>().onClick.Add(new EventDelegate(OnClickCloseButton));
-        Fu["x_b_buy"].GetComponent<UIButton>().onClick.Add(new EventDelegate(OnClickLuckyButton));
-        Fu["q_b_buy"].GetComponent<UIButton>().onClick.Add(new EventDelegate(OnClickMiracleButton));
-        MianFeiTime = Fu["x_l_info"].GetComponent<UILabel>();
-        MianFeiLabel = Fu["xingyun"].GetComponent<UILabel>();
+        Dictionary<string, GameObject> dic = ViewTool.collectAllGameObjects(LocalObject);
+        dic["ColosButton"].GetComponent<UIButton>().onClick.Add(new EventDelegate(OnClickCloseButton));
+        dic["x_b_buy"].GetComponent<UIButton>().onClick.Add(new EventDelegate(OnClickLuckyButton));
+        dic["q_b_buy"].GetComponent<UIButton>().onClick.Add(new EventDelegate(OnClickMiracleButton));
+        MianFeiTime = dic["x_l_info"].GetComponent<UILabel>();
+        MianFeiLabel = dic["xingyun"].GetComponent<UILabel>();
     }
     /// <summary>
     /// False before the view's object exists, so callers can poll this before the first Open.
@@ -72,9 +72,9 @@ public class DetectiveViewModule : ViewModule
     {
         MianFeiTime.text = DaoJiShi;
     }
-    public void MianfeiTanxianLabel(string index)
+    public void MianfeiTanxianLabel(string text)
     {
-        MianFeiLabel.text = index;
+        MianFeiLabel.text = text;
     }
 
 

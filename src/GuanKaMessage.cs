@@ -27,9 +27,9 @@ public class GuanKaMessage : MonoBehaviour {
     /// <summary>
     /// Requires an object named menuMessage in the scene.
     /// </summary>
-    public void GuankaButton(GameObject index)
+    public void GuankaButton(GameObject button)
     {
-        GameObject.Find("menuMessage").GetComponent<MenuMessage>().GuanKaXuanZheMessage(index);
+        GameObject.Find("menuMessage").GetComponent<MenuMessage>().GuanKaXuanZheMessage(button);
     }
 
 }

@@ -25,9 +25,9 @@ public class GuanKaUI : ViewModule
     }
     public override void OnCreate()
     {
-        Dictionary<string, GameObject> Fu = ViewTool.collectAllGameObjects(LocalObject);
-        guanKa = Fu["AnchorGuanKa"];
-        ViewCamera = Fu["View Camera"];
+        Dictionary<string, GameObject> dic = ViewTool.collectAllGameObjects(LocalObject);
+        guanKa = dic["AnchorGuanKa"];
+        ViewCamera = dic["View Camera"];
         ppts = PlayerProperties.ppts;
         // Sized for the 50 cells filled by LevelNumberZj (10 x 5).
         gkm = new GuanKaMessage[50];
@@ -127,20 +127,20 @@ public class GuanKaUI : ViewModule
         }
 
 
-        for (int i1 = 0; i1 < 10; i1++)
+        for (int row = 0; row < 10; row++)
         {
-            for (int i2 = 0; i2 < 5; i2++)
+            for (int column = 0; column < 5; column++)
             {
                 // Flat level index, e.g. row 2, column 3 gives 2 * 5 + 3 = 13, shown as level 14.
-                int index2 = i1 * 5 + i2;
+                int cell = row * 5 + column;
                 // Assumes the saved list has at least 50 children; a shorter list leaves eLevel
                 // null and fails below.
-                XmlElement eLevel = (XmlElement)(xe.ChildNodes[index2]);
-                tf = guanKa.transform.GetChild(i1).GetChild(i2).GetChild(2);
-                gkm[index2] = tf.gameObject.GetComponent<GuanKaMessage>();
+                XmlElement eLevel = (XmlElement)(xe.ChildNodes[cell]);
+                tf = guanKa.transform.GetChild(row).GetChild(column).GetChild(2);
+                gkm[cell] = tf.gameObject.GetComponent<GuanKaMessage>();
                 // Levels at or past the progress count stay hidden; with index 0 nothing is shown
                 // and no marker is placed.
-                if (index2 >= index)
+                if (cell >= index)
                 {
                     tf.gameObject.SetActive(false);
                 }
@@ -148,22 +148,22 @@ public class GuanKaUI : ViewModule
                 {
                     tf.gameObject.SetActive(true);
                 }
-                if (index2 == index - 1)
+                if (cell == index - 1)
                 {
 
                     // Clamps the camera Y between the cell at row 0, child 3 and the cell at row
                     // 9, child 1, so it stays inside the map.
-                    float tempY = tf.position.y;
-                    if(tempY<guanKa.transform.GetChild(0).GetChild(3).position.y)
+                    float cameraY = tf.position.y;
+                    if(cameraY<guanKa.transform.GetChild(0).GetChild(3).position.y)
                     {
-                        tempY= guanKa.transform.GetChild(0).GetChild(3).position.y;
+                        cameraY= guanKa.transform.GetChild(0).GetChild(3).position.y;
                     }
-                    if(tempY > guanKa.transform.GetChild(9).GetChild(1).position.y)
+                    if(cameraY > guanKa.transform.GetChild(9).GetChild(1).position.y)
                     {
-                        tempY=guanKa.transform.GetChild(9).GetChild(1).position.y;
+                        cameraY=guanKa.transform.GetChild(9).GetChild(1).position.y;
                     }
 
-                    ViewCamera.transform.position = new Vector3(510,tempY,0);
+                    ViewCamera.transform.position = new Vector3(510,cameraY,0);
 
 
                     guankatexiao = (GameObject)Object.Instantiate(Resources.Load("guankatexiao"));
@@ -173,22 +173,22 @@ public class GuanKaUI : ViewModule
             
 
                 }
-                tf = guanKa.transform.GetChild(i1).GetChild(i2).GetChild(0);
-                tf.gameObject.GetComponent<UILabel>().text = (index2 + 1).ToString();
+                tf = guanKa.transform.GetChild(row).GetChild(column).GetChild(0);
+                tf.gameObject.GetComponent<UILabel>().text = (cell + 1).ToString();
                 //获取模式
-                tf = guanKa.transform.GetChild(i1).GetChild(i2).GetChild(1);
-                moshi[index2] = tf.gameObject.GetComponent<UISprite>();
+                tf = guanKa.transform.GetChild(row).GetChild(column).GetChild(1);
+                moshi[cell] = tf.gameObject.GetComponent<UISprite>();
 
                 // The first child of the saved level is its star count; children 3 to 5 are the
-                // star sprites, shown when stars >= i3 - 2, so 2 stars shows children 3 and 4.
-                int temp = int.Parse((eLevel.ChildNodes[0]).InnerText);
-                gkm[index2].LevelXingXing = temp;
+                // star sprites, shown when stars >= starChild - 2, so 2 stars shows children 3 and 4.
+                int stars = int.Parse((eLevel.ChildNodes[0]).InnerText);
+                gkm[cell].LevelXingXing = stars;
 
-                for (int i3 = 3; i3 < 6; i3++)
+                for (int starChild = 3; starChild < 6; starChild++)
                 {
 
-                    tf = guanKa.transform.GetChild(i1).GetChild(i2).GetChild(i3);
-                    if (temp >= i3 - 2)
+                    tf = guanKa.transform.GetChild(row).GetChild(column).GetChild(starChild);
+                    if (stars >= starChild - 2)
                         tf.gameObject.SetActive(true);
                     else
                     {
@@ -196,7 +196,7 @@ public class GuanKaUI : ViewModule
                     }
                 }
 
-                LoadLevelXML(nodeLevel, index2);
+                LoadLevelXML(nodeLevel, cell);
                 
             }
 
@@ -235,50 +235,50 @@ public class GuanKaUI : ViewModule
                 break;
         }
         //获取收集物品类型
-        XmlElement xmleCollectionType = (XmlElement)(xmleMoshi.ChildNodes[0]);
-        gkm[guanNember].CollectionType=xmleCollectionType.InnerText;
+        XmlElement xmleField = (XmlElement)(xmleMoshi.ChildNodes[0]);
+        gkm[guanNember].CollectionType=xmleField.InnerText;
         //获取收集物数量
-        xmleCollectionType = (XmlElement)(xmleMoshi.ChildNodes[1]);
-        gkm[guanNember].CollectionNumber = int.Parse(xmleCollectionType.InnerText);
+        xmleField = (XmlElement)(xmleMoshi.ChildNodes[1]);
+        gkm[guanNember].CollectionNumber = int.Parse(xmleField.InnerText);
 
         //获取怪兽基础攻击ID
-        xmleCollectionType = (XmlElement)(xmleMoshi.ChildNodes[2]);
-        gkm[guanNember].MonstersATKID= xmleCollectionType.InnerText;
+        xmleField = (XmlElement)(xmleMoshi.ChildNodes[2]);
+        gkm[guanNember].MonstersATKID= xmleField.InnerText;
         //获取怪兽数量
-        xmleCollectionType = (XmlElement)(xmleMoshi.ChildNodes[3]);
-        gkm[guanNember].MonstersNumber = int.Parse(xmleCollectionType.InnerText);
+        xmleField = (XmlElement)(xmleMoshi.ChildNodes[3]);
+        gkm[guanNember].MonstersNumber = int.Parse(xmleField.InnerText);
         //获取怪兽0
-        xmleCollectionType = (XmlElement)(xmleMoshi.ChildNodes[4]);
+        xmleField = (XmlElement)(xmleMoshi.ChildNodes[4]);
         // Assumes MonsterID and MonsterHP hold at least 4 entries each.
-        gkm[guanNember].MonsterID[0]= xmleCollectionType.InnerText;
-        xmleCollectionType = (XmlElement)(xmleMoshi.ChildNodes[5]);
-        gkm[guanNember].MonsterHP[0] = int.Parse(xmleCollectionType.InnerText);
+        gkm[guanNember].MonsterID[0]= xmleField.InnerText;
+        xmleField = (XmlElement)(xmleMoshi.ChildNodes[5]);
+        gkm[guanNember].MonsterHP[0] = int.Parse(xmleField.InnerText);
         //获取怪兽1
-        xmleCollectionType = (XmlElement)(xmleMoshi.ChildNodes[6]);
-        gkm[guanNember].MonsterID[1] = xmleCollectionType.InnerText;
-        xmleCollectionType = (XmlElement)(xmleMoshi.ChildNodes[7]);
-        gkm[guanNember].MonsterHP[1] = int.Parse(xmleCollectionType.InnerText);
+        xmleField = (XmlElement)(xmleMoshi.ChildNodes[6]);
+        gkm[guanNember].MonsterID[1] = xmleField.InnerText;
+        xmleField = (XmlElement)(xmleMoshi.ChildNodes[7]);
+        gkm[guanNember].MonsterHP[1] = int.Parse(xmleField.InnerText);
         //获取怪兽2
-        xmleCollectionType = (XmlElement)(xmleMoshi.ChildNodes[8]);
-        gkm[guanNember].MonsterID[2] = xmleCollectionType.InnerText;
-        xmleCollectionType = (XmlElement)(xmleMoshi.ChildNodes[9]);
-        gkm[guanNember].MonsterHP[2] = int.Parse(xmleCollectionType.InnerText);
+        xmleField = (XmlElement)(xmleMoshi.ChildNodes[8]);
+        gkm[guanNember].MonsterID[2] = xmleField.InnerText;
+        xmleField = (XmlElement)(xmleMoshi.ChildNodes[9]);
+        gkm[guanNember].MonsterHP[2] = int.Parse(xmleField.InnerText);
         //获取怪兽3
-        xmleCollectionType = (XmlElement)(xmleMoshi.ChildNodes[10]);
-        gkm[guanNember].MonsterID[3] = xmleCollectionType.InnerText;
-        xmleCollectionType = (XmlElement)(xmleMoshi.ChildNodes[11]);
-        gkm[guanNember].MonsterHP[3] = int.Parse(xmleCollectionType.InnerText);
+        xmleField = (XmlElement)(xmleMoshi.ChildNodes[10]);
+        gkm[guanNember].MonsterID[3] = xmleField.InnerText;
+        xmleField = (XmlElement)(xmleMoshi.ChildNodes[11]);
+        gkm[guanNember].MonsterHP[3] = int.Parse(xmleField.InnerText);
 
         //获取月目怪兽数量
-        xmleCollectionType = (XmlElement)(xmleMoshi.ChildNodes[12]);
-        gkm[guanNember].YueMuNumber = int.Parse(xmleCollectionType.InnerText);
-        xmleCollectionType = (XmlElement)(xmleMoshi.ChildNodes[13]);
-        gkm[guanNember].YueMuHP = int.Parse(xmleCollectionType.InnerText);
+        xmleField = (XmlElement)(xmleMoshi.ChildNodes[12]);
+        gkm[guanNember].YueMuNumber = int.Parse(xmleField.InnerText);
+        xmleField = (XmlElement)(xmleMoshi.ChildNodes[13]);
+        gkm[guanNember].YueMuHP = int.Parse(xmleField.InnerText);
         //获取boss数量
-        xmleCollectionType = (XmlElement)(xmleMoshi.ChildNodes[14]);
-        gkm[guanNember].BossNumber= int.Parse(xmleCollectionType.InnerText);
-        xmleCollectionType = (XmlElement)(xmleMoshi.ChildNodes[15]);
-        gkm[guanNember].BossHP = int.Parse(xmleCollectionType.InnerText);
+        xmleField = (XmlElement)(xmleMoshi.ChildNodes[14]);
+        gkm[guanNember].BossNumber= int.Parse(xmleField.InnerText);
+        xmleField = (XmlElement)(xmleMoshi.ChildNodes[15]);
+        gkm[guanNember].BossHP = int.Parse(xmleField.InnerText);
 
 
             

@@ -18,8 +18,8 @@ public class HelpViewModule : ViewModule
     public override void OnCreate()
     {
 
-        Dictionary<string, GameObject> Fu = ViewTool.collectAllGameObjects(LocalObject);
-        Fu["ColosButton"].GetComponent<UIButton>().onClick.Add(new EventDelegate(OnClickCloseButton));
+        Dictionary<string, GameObject> dic = ViewTool.collectAllGameObjects(LocalObject);
+        dic["ColosButton"].GetComponent<UIButton>().onClick.Add(new EventDelegate(OnClickCloseButton));
 
     }
     void OnClickCloseButton()

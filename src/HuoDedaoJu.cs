@@ -15,21 +15,21 @@ public class HuoDedaoJu : ViewModule {
     }
     public override void OnCreate()
     {
-        Dictionary<string, GameObject> Fu = ViewTool.collectAllGameObjects(LocalObject);
+        Dictionary<string, GameObject> dic = ViewTool.collectAllGameObjects(LocalObject);
         Tishi = new UILabel[4];
         TiShiPosition = new Vector3[4];
         XiaoXi = new List<string>();
-        Tishi[0] = Fu["Tishi1"].GetComponent<UILabel>();
+        Tishi[0] = dic["Tishi1"].GetComponent<UILabel>();
         // Start positions are captured once so the scroller can offset from them every frame.
         TiShiPosition[0] = Tishi[0].transform.localPosition;
-        Tishi[1] = Fu["Tishi2"].GetComponent<UILabel>();
+        Tishi[1] = dic["Tishi2"].GetComponent<UILabel>();
         TiShiPosition[1] = Tishi[1].transform.localPosition;
-        Tishi[2] = Fu["Tishi3"].GetComponent<UILabel>();
+        Tishi[2] = dic["Tishi3"].GetComponent<UILabel>();
         TiShiPosition[2] = Tishi[2].transform.localPosition;
-        Tishi[3] = Fu["Tishi4"].GetComponent<UILabel>();
+        Tishi[3] = dic["Tishi4"].GetComponent<UILabel>();
         TiShiPosition[3] = Tishi[3].transform.localPosition;
 
-        hdjr = Fu["Run"].GetComponent<HuoDedaoJuRun>();
+        hdjr = dic["Run"].GetComponent<HuoDedaoJuRun>();
         hdjr.Tishi = Tishi;
         // The same list is handed over, so AddXiaoXi feeds the running scroller directly.
         hdjr.XiaoXi = XiaoXi;

@@ -23,14 +23,14 @@ public class LuckyDetectiveViewModule : ViewModule
 
     public override void OnCreate()
     {
-        Dictionary<string, GameObject> Fu = ViewTool.collectAllGameObjects(LocalObject);
-        Fu["closeButton"].GetComponent<UIButton>().onClick.Add(new EventDelegate(OnClickCloseButton));
-        Fu["continue"].GetComponent<UIButton>().onClick.Add(new EventDelegate(OnClickContinueButton));
-        Fu["buy"].GetComponent<UIButton>().onClick.Add(new EventDelegate(OnClickMiracleButton));
-        goldNumber = Fu["goldNumber"].GetComponent<UILabel>();
-        DaoJuLabel= Fu["DaoJuNamber"].GetComponent<UILabel>();
-        m_icon = Fu["icon"].GetComponent<UISprite>();
-        m_lttr = Fu["Run"].GetComponent<LotteryRun>();
+        Dictionary<string, GameObject> dic = ViewTool.collectAllGameObjects(LocalObject);
+        dic["closeButton"].GetComponent<UIButton>().onClick.Add(new EventDelegate(OnClickCloseButton));
+        dic["continue"].GetComponent<UIButton>().onClick.Add(new EventDelegate(OnClickContinueButton));
+        dic["buy"].GetComponent<UIButton>().onClick.Add(new EventDelegate(OnClickMiracleButton));
+        goldNumber = dic["goldNumber"].GetComponent<UILabel>();
+        DaoJuLabel= dic["DaoJuNamber"].GetComponent<UILabel>();
+        m_icon = dic["icon"].GetComponent<UISprite>();
+        m_lttr = dic["Run"].GetComponent<LotteryRun>();
         m_lttr.RunKey = false;
         m_lttr.m_icon = m_icon;
         // The icon starts at zero scale; LotteryRun is expected to grow it while RunKey is set.

@@ -20,11 +20,11 @@ public class ManualViewModule : ViewModule
 
     public override void OnCreate()
     {
-        Dictionary<string, GameObject> Fu = ViewTool.collectAllGameObjects(LocalObject);
-        m_closeButton = Fu["closeButton"].GetComponent<UIButton>();
-        m_goldBuyButton = Fu["goldBuy"].GetComponent<UIButton>();
-        m_diamondsBuyButton = Fu["diamondsBuy"].GetComponent<UIButton>();
-        m_ManualLabel = Fu["ManualLabel"].GetComponent<UILabel>();
+        Dictionary<string, GameObject> dic = ViewTool.collectAllGameObjects(LocalObject);
+        m_closeButton = dic["closeButton"].GetComponent<UIButton>();
+        m_goldBuyButton = dic["goldBuy"].GetComponent<UIButton>();
+        m_diamondsBuyButton = dic["diamondsBuy"].GetComponent<UIButton>();
+        m_ManualLabel = dic["ManualLabel"].GetComponent<UILabel>();
         m_closeButton.onClick.Add(new EventDelegate(OnClickCloseButton));
         m_goldBuyButton.onClick.Add(new EventDelegate(OnClickGoldBuyButton));
         m_diamondsBuyButton.onClick.Add(new EventDelegate(OnClickDiamondsBuyButton));
@@ -33,7 +33,7 @@ public class ManualViewModule : ViewModule
     /// Does nothing before the view is created. At 100 or more stamina it shows infinity instead of
     /// the count.
     /// </summary>
-    public void ManualLabel(string index)
+    public void ManualLabel(string tili)
     {
         if(LocalObject != null)
         {
@@ -43,7 +43,7 @@ public class ManualViewModule : ViewModule
             }
             else
             {
-                m_ManualLabel.text = index + "/100";
+                m_ManualLabel.text = tili + "/100";
             }
         }
     }

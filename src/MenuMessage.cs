@@ -201,10 +201,10 @@ public class MenuMessage : MonoBehaviour
     /// <summary>
     /// 关卡设置点击关卡时，设置对应的关卡
     /// </summary>
-    /// <param name="index"></param>
-    public void GuanKaXuanZheMessage(GameObject index)
+    /// <param name="button"></param>
+    public void GuanKaXuanZheMessage(GameObject button)
     {
-        GuanKaMessage gm = index.GetComponent<GuanKaMessage>();
+        GuanKaMessage gm = button.GetComponent<GuanKaMessage>();
         //框架，LevelType
         Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject(EventTypeEnum.EVENT_CHOOSEGUANKA, gm.LevelType));
         ppts.setGuankaMessage(gm);
@@ -703,16 +703,16 @@ public class MenuMessage : MonoBehaviour
         TeXiao(mp.WeaponObject);
     }
 
-    void TeXiao(GameObject index)
+    void TeXiao(GameObject target)
     {
         GameObject obj = (GameObject)Instantiate(Resources.Load("E_heroShengji"));
-        obj.transform.position = index.transform.position;
+        obj.transform.position = target.transform.position;
     }
     //解锁特效
-    void TeXiaoJinJie(GameObject index)
+    void TeXiaoJinJie(GameObject target)
     {
         GameObject obj = (GameObject)Instantiate(Resources.Load("E_jiesuo"));
-        obj.transform.position = index.transform.position;
+        obj.transform.position = target.transform.position;
     }
     /// <summary>
     /// 伴娘升级
@@ -1083,9 +1083,9 @@ public class MenuMessage : MonoBehaviour
     public void SetMusic(int isPlay)
     {
         Debug.Log("SetMusic" + isPlay);
-        Dictionary<string, GameObject> temp = ViewTool.collectAllGameObjects(this.Logo);
+        Dictionary<string, GameObject> dic = ViewTool.collectAllGameObjects(this.Logo);
         ppts.SetMusic(isPlay);
-        temp["Music"].transform.FindChild("Sprite").gameObject.GetComponent<UISprite>().spriteName =
+        dic["Music"].transform.FindChild("Sprite").gameObject.GetComponent<UISprite>().spriteName =
             (isPlay == 1 ? "UI_Music" : "UI_MusicX");
     }
 
@@ -1277,7 +1277,7 @@ public class MenuMessage : MonoBehaviour
     /// <param name="isShow">If set to <c>true</c> is show.</param>
     public void MoreGameButtonToggle(bool isShow)
     {
-        Dictionary<string, GameObject> temp = ViewTool.collectAllGameObjects(this.Logo);
-        temp["Gengduoyouxi"].gameObject.SetActive(isShow);
+        Dictionary<string, GameObject> dic = ViewTool.collectAllGameObjects(this.Logo);
+        dic["Gengduoyouxi"].gameObject.SetActive(isShow);
     }
 }

@@ -254,38 +254,38 @@ public class MenuPlayer : MonoBehaviour
             BrideObject.transform.position = new Vector3(0f, 0.5f, 6.3f);
             BrideObject.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
 
-            foreach (Transform componentsInChild in BrideObject.GetComponentsInChildren<Transform>())
+            foreach (Transform bone in BrideObject.GetComponentsInChildren<Transform>())
             {
-                if (componentsInChild.gameObject.name == "Bip001 Neck")
+                if (bone.gameObject.name == "Bip001 Neck")
                 {
-                    GameObject tou = null;
+                    GameObject wings = null;
                     // Wing art follows the tier and is capped at chibang2. Tier 0 wings are scaled
                     // up to 1.4.
                     switch (ppts.BrideRating / 5)
                     {
                         case 0:
-                            tou = Instantiate(Resources.Load("Bride/chibang0")) as GameObject;
+                            wings = Instantiate(Resources.Load("Bride/chibang0")) as GameObject;
                             break;
                         case 1:
-                            tou = Instantiate(Resources.Load("Bride/chibang1")) as GameObject;
+                            wings = Instantiate(Resources.Load("Bride/chibang1")) as GameObject;
                             break;
                         case 2:
-                            tou = Instantiate(Resources.Load("Bride/chibang2")) as GameObject;
+                            wings = Instantiate(Resources.Load("Bride/chibang2")) as GameObject;
                             break;
                         default:
-                            tou = Instantiate(Resources.Load("Bride/chibang2")) as GameObject;
+                            wings = Instantiate(Resources.Load("Bride/chibang2")) as GameObject;
                             break;
                     }
-                    tou.transform.parent = componentsInChild;
-                    tou.transform.localPosition = new Vector3(0.176f, -0.15f, -0.011f);
-                    tou.transform.localRotation = Quaternion.Euler(new Vector3(-79.83557f, -94.51361f, -174.9255f));
+                    wings.transform.parent = bone;
+                    wings.transform.localPosition = new Vector3(0.176f, -0.15f, -0.011f);
+                    wings.transform.localRotation = Quaternion.Euler(new Vector3(-79.83557f, -94.51361f, -174.9255f));
                     if (ppts.BrideRating / 5 == 0)
                     {
-                        tou.transform.localScale = new Vector3(1.4f, 1.4f, 1.4f);
+                        wings.transform.localScale = new Vector3(1.4f, 1.4f, 1.4f);
                     }
                     else
                     {
-                        tou.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
+                        wings.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
                     }
                     break;
                 }
@@ -669,39 +669,39 @@ public class MenuPlayer : MonoBehaviour
             // Unsummoned and last-form weapons show flat bonuses; the current one is 10% per star
             // and the next one 10% higher. Any rating outside "1" to "5" leaves the bonus strings
             // null.
-            string gold = null;
-            string gemP = null;
+            string bonus = null;
+            string nextBonus = null;
             switch (ppts.WeaponRating)
             {
                 case "1":
-                    gold = "10%";
-                    gemP = "20%";
+                    bonus = "10%";
+                    nextBonus = "20%";
                     break;
                 case "2":
-                    gold = "20%";
-                    gemP = "30%";
+                    bonus = "20%";
+                    nextBonus = "30%";
                     break;
                 case "3":
-                    gold = "30%";
-                    gemP = "40%";
+                    bonus = "30%";
+                    nextBonus = "40%";
                     break;
                 case "4":
-                    gold = "40%";
-                    gemP = "50%";
+                    bonus = "40%";
+                    nextBonus = "50%";
                     break;
                 case "5":
-                    gold = "50%";
-                    gemP = "60%";
+                    bonus = "50%";
+                    nextBonus = "60%";
                     break;
                 default:
                     break;
             }
-            SkillLaber[0].text = "积分加成" + gold;
-            SkillLaber[1].text = "金币加成" + gold;
-            SkillLaber[2].text = "道具时间加成" + gold;
-            SkillLaber[3].text = "积分加成" + gemP;
-            SkillLaber[4].text = "金币加成" + gemP;
-            SkillLaber[5].text = "道具时间加成" + gemP;
+            SkillLaber[0].text = "积分加成" + bonus;
+            SkillLaber[1].text = "金币加成" + bonus;
+            SkillLaber[2].text = "道具时间加成" + bonus;
+            SkillLaber[3].text = "积分加成" + nextBonus;
+            SkillLaber[4].text = "金币加成" + nextBonus;
+            SkillLaber[5].text = "道具时间加成" + nextBonus;
         }
 
 
@@ -947,36 +947,36 @@ public class MenuPlayer : MonoBehaviour
                 break;
         }
         BridePlayObject = Instantiate(Resources.Load("Bride/"+ BridePlayerPrefabName )) as GameObject;
-        foreach (Transform componentsInChild in BridePlayObject.GetComponentsInChildren<Transform>())
+        foreach (Transform bone in BridePlayObject.GetComponentsInChildren<Transform>())
         {
-            if (componentsInChild.gameObject.name == "Bip001 Neck")
+            if (bone.gameObject.name == "Bip001 Neck")
             {
-                GameObject tou = null;
+                GameObject wings = null;
                 switch (ppts.BrideRating / 5)
                 {
                     case 0:
-                        tou = Instantiate(Resources.Load("Bride/chibang0")) as GameObject;
+                        wings = Instantiate(Resources.Load("Bride/chibang0")) as GameObject;
                         break;
                     case 1:
-                        tou = Instantiate(Resources.Load("Bride/chibang1")) as GameObject;
+                        wings = Instantiate(Resources.Load("Bride/chibang1")) as GameObject;
                         break;
                     case 2:
-                        tou = Instantiate(Resources.Load("Bride/chibang2")) as GameObject;
+                        wings = Instantiate(Resources.Load("Bride/chibang2")) as GameObject;
                         break;
                     default:
-                        tou = Instantiate(Resources.Load("Bride/chibang2")) as GameObject;
+                        wings = Instantiate(Resources.Load("Bride/chibang2")) as GameObject;
                         break;
                 }
-                tou.transform.parent = componentsInChild;
-                tou.transform.localPosition = new Vector3(0.176f, -0.15f, -0.011f);
-                tou.transform.localRotation = Quaternion.Euler(new Vector3(-79.83557f, -94.51361f, -174.9255f));
+                wings.transform.parent = bone;
+                wings.transform.localPosition = new Vector3(0.176f, -0.15f, -0.011f);
+                wings.transform.localRotation = Quaternion.Euler(new Vector3(-79.83557f, -94.51361f, -174.9255f));
                 if (ppts.BrideRating / 5 == 0)
                 {
-                    tou.transform.localScale = new Vector3(1.4f, 1.4f, 1.4f);
+                    wings.transform.localScale = new Vector3(1.4f, 1.4f, 1.4f);
                 }
                 else
                 {
-                    tou.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
+                    wings.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
                 }
                 break;
             }
@@ -1011,14 +1011,14 @@ public class MenuPlayer : MonoBehaviour
     public void HeroZuo()
     {
         Destroy(PlayerMesh);
-        int ssd = (int)ppts.playerHero;
-        ssd--;
+        int heroId = (int)ppts.playerHero;
+        heroId--;
         // The test catches 0 as well, so a None hero (0) also lands on 4.
-        if (ssd <= 0)
+        if (heroId <= 0)
         {
-            ssd = 4;
+            heroId = 4;
         }
-        ppts.playerHero = (PlayerHero)ssd;
+        ppts.playerHero = (PlayerHero)heroId;
         LoadPlayerXML.getMyHero(ppts);
         setHPATKDefense();
         PlayerMesh = MyStaticFunc.AddHeroObject(ppts, PlayerObject, ref WuQi, ref yan, PlayerAmt, HeroName);
@@ -1029,13 +1029,13 @@ public class MenuPlayer : MonoBehaviour
     public void HeroYou()
     {
         Destroy(PlayerMesh);
-        int ssd = (int)ppts.playerHero;
-        ssd++;
-        if (ssd >= 5)
+        int heroId = (int)ppts.playerHero;
+        heroId++;
+        if (heroId >= 5)
         {
-            ssd = 1;
+            heroId = 1;
         }
-        ppts.playerHero = (PlayerHero)ssd;
+        ppts.playerHero = (PlayerHero)heroId;
         LoadPlayerXML.getMyHero(ppts);
         setHPATKDefense();
         PlayerMesh = MyStaticFunc.AddHeroObject(ppts, PlayerObject, ref WuQi, ref yan, PlayerAmt, HeroName);
@@ -1139,7 +1139,7 @@ public class MenuPlayer : MonoBehaviour
                 }
                 else
                 {
-                    WuquMusic();
+                    WuqiMusic();
                     PlayerAmt.SetInteger("ShowInt2", (int)ppts.playerHero);
                 }
                 // The next show-off fires after a random 6 to 8 seconds.
@@ -1173,7 +1173,7 @@ public class MenuPlayer : MonoBehaviour
                 AmtPlayTime -= Time.deltaTime;
                 if (AmtPlayTime <= 0)
                 {
-                    WuquMusic();
+                    WuqiMusic();
                     PlayerAmt.SetInteger("ShowInt2", (int)ppts.playerHero);
                     AmtPlayTime = UnityEngine.Random.Range(6f, 8f);
                 }
@@ -1186,7 +1186,7 @@ public class MenuPlayer : MonoBehaviour
         }
 	}
 
-    void WuquMusic()
+    void WuqiMusic()
     {
         // Weapon sounds play only while the start panel is shown. Each call creates a new audio
         // object under the weapon.
@@ -1197,29 +1197,29 @@ public class MenuPlayer : MonoBehaviour
                 case PlayerHero.None:
                     break;
                 case PlayerHero.wangdongcheng:
-                    GameObject aa = Instantiate(Resources.Load("Audio/Hero0")) as GameObject;
-                    aa.transform.parent = WuQi.transform;
+                    GameObject sound = Instantiate(Resources.Load("Audio/Hero0")) as GameObject;
+                    sound.transform.parent = WuQi.transform;
                     break;
                 case PlayerHero.yanyikuan:
-                    aa = Instantiate(Resources.Load("Audio/Hero1")) as GameObject;
-                    aa.transform.parent = WuQi.transform;
+                    sound = Instantiate(Resources.Load("Audio/Hero1")) as GameObject;
+                    sound.transform.parent = WuQi.transform;
                     break;
                 case PlayerHero.wangtao:
-                    aa = Instantiate(Resources.Load("Audio/Hero2")) as GameObject;
-                    aa.transform.parent = WuQi.transform;
+                    sound = Instantiate(Resources.Load("Audio/Hero2")) as GameObject;
+                    sound.transform.parent = WuQi.transform;
                     break;
                 case PlayerHero.chenxiaodong:
-                    aa = Instantiate(Resources.Load("Audio/Hero3")) as GameObject;
-                    aa.transform.parent = WuQi.transform;
+                    sound = Instantiate(Resources.Load("Audio/Hero3")) as GameObject;
+                    sound.transform.parent = WuQi.transform;
 				    break;
                 // The heyi and tangzhenye heroes reuse the Hero1 sound prefab.
                 case PlayerHero.heyi:
-                    aa = Instantiate(Resources.Load("Audio/Hero1")) as GameObject;
-                    aa.transform.parent = WuQi.transform;
+                    sound = Instantiate(Resources.Load("Audio/Hero1")) as GameObject;
+                    sound.transform.parent = WuQi.transform;
 				    break;
                 case PlayerHero.tangzhenye:
-                    aa = Instantiate(Resources.Load("Audio/Hero1")) as GameObject;
-                    aa.transform.parent = WuQi.transform;
+                    sound = Instantiate(Resources.Load("Audio/Hero1")) as GameObject;
+                    sound.transform.parent = WuQi.transform;
 				    break;
                 default:
                     break;

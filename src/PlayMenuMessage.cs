@@ -221,22 +221,22 @@ public class PlayMenuMessage : MonoBehaviour
 				// Survival stars by distance score: 4000, 7000 and 10000 give 1, 2 and 3 stars.
 				if (srg.Fraction >= 10000)
 				{
-					ppts.m_report.SetStarsNamber(3);
+					ppts.m_report.SetStarsNumber(3);
                     ppts.m_report.SetRewardNumber(3);
                 }
 				else if (srg.Fraction >= 7000)
 				{
-					ppts.m_report.SetStarsNamber(2);
+					ppts.m_report.SetStarsNumber(2);
                     ppts.m_report.SetRewardNumber(2);
                 }
 				else if (srg.Fraction >= 4000)
 				{
-					ppts.m_report.SetStarsNamber(1);
+					ppts.m_report.SetStarsNumber(1);
                     ppts.m_report.SetRewardNumber(1);
                 }
                 else
                 {
-                    ppts.m_report.SetStarsNamber(0);
+                    ppts.m_report.SetStarsNumber(0);
                     ppts.m_report.SetRewardNumber(0);
                 }
 
@@ -248,7 +248,7 @@ public class PlayMenuMessage : MonoBehaviour
                 ppts.m_report.Open();
                 ppts.m_report.SetButton1Event(FuhuoMenu);
                 ppts.m_report.SetButton2Event(RestartMessage);
-                ppts.m_report.SetStarsNamber(0);
+                ppts.m_report.SetStarsNumber(0);
                 string checkpointInformation = "关卡目标: ";
                 switch (ppts.LevelType)
                 {
@@ -289,7 +289,7 @@ public class PlayMenuMessage : MonoBehaviour
         ppts.m_report.Open();
         ppts.m_report.SetButton1Event(FuhuoMenu);
         ppts.m_report.SetButton2Event(RestartMessage);
-        ppts.m_report.SetStarsNamber(PlayerMessage.xingxing);
+        ppts.m_report.SetStarsNumber(PlayerMessage.xingxing);
 
         string checkpointInformation = "关卡目标: ";
         switch (ppts.LevelType)

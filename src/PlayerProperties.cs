@@ -232,7 +232,7 @@ public class PlayerProperties : MonoBehaviour
 
 	public RewardViewModule m_reward;
 
-	public LotteryConfirmViewMoodule m_lotteryConfirm;
+	public LotteryConfirmViewModule m_lotteryConfirm;
 
 	public string StartTime = string.Empty;
 
@@ -290,7 +290,7 @@ public class PlayerProperties : MonoBehaviour
 		m_GuanKaUI = new GuanKaUI("UI/GuanKaUI");
 		m_report = new ReportViewModule("UI/Zhanbao");
 		m_reward = new RewardViewModule("UI/Reward");
-		m_lotteryConfirm = new LotteryConfirmViewMoodule("UI/LotteryConfirm");
+		m_lotteryConfirm = new LotteryConfirmViewModule("UI/LotteryConfirm");
 		m_juhua = new JuHuaViewModule("UI/JuHua");
 		AllGuides();
 	}

@@ -84,13 +84,13 @@ public class PushViewModule : ViewModule
     {
         // A value of 0 hides the whole diamonds group. The label is still written, so a later
         // non-zero value shows correctly.
-        m_diamonds.SetActive((number != 0) ? true : false);
+        m_diamonds.SetActive(number != 0);
         m_diamondsInfo.text = number.ToString();
     }
     public void SetNumberInfo(int number)
     {
         // Same rule as diamonds: 0 hides the number group.
-        m_number.SetActive((number != 0)? true:false);
+        m_number.SetActive(number != 0);
         m_numberInfo.text = number.ToString();
     }
 

@@ -50,20 +50,20 @@ public class ReportViewModule : ViewModule
     public void SetButton1Event(EventDelegate.Callback call)
     {
         m_button1.onClick.Clear();
-        m_button1.onClick.Add(new EventDelegate(() => { callBack(); }));
+        m_button1.onClick.Add(new EventDelegate(() => { StopGoldCoroutine(); }));
         m_button1.onClick.Add(new EventDelegate(call));
     }
     public void SetButton2Event(EventDelegate.Callback call)
     {
         m_button2.onClick.Clear();
-        m_button2.onClick.Add(new EventDelegate(() => { callBack(); }));
+        m_button2.onClick.Add(new EventDelegate(() => { StopGoldCoroutine(); }));
         m_button2.onClick.Add(new EventDelegate(call));
     }
     static EventDelegate.Callback dg;
 
-    public void callBack()
+    public void StopGoldCoroutine()
     {
-        CoroutineManager.DestroyCoroutine(0);
+        CoroutineManager.DestroyCoroutine(CoroutineManagerType.REPORTVIEWGOLD);
     }
     public override void Close()
     {
@@ -74,7 +74,7 @@ public class ReportViewModule : ViewModule
         base.Open();
         // Hides all stars and clears reward marks, so values from the previous report never show
         // while new ones are set.
-        SetStarsNamber(0);
+        SetStarsNumber(0);
         for (int i = 0; i < m_reward.Length; i++)
         {
             m_reward[i].SetComplete(false);
@@ -180,10 +180,10 @@ public class ReportViewModule : ViewModule
     /// Zero hides every star. For n above 0, stars below n are revealed 0.5 s apart, starting 0.5 s
     /// after the call, and the rest are hidden. Values above 3 behave like 3.
     /// </summary>
-    public void SetStarsNamber(int namber)
+    public void SetStarsNumber(int number)
     {
-        Debug.Log("SetStarsNamber" + namber);
-        if (namber == 0)
+        Debug.Log("SetStarsNumber" + number);
+        if (number == 0)
         {
             for (int i = 0; i < m_stars.Length; i++)
             {
@@ -195,7 +195,7 @@ public class ReportViewModule : ViewModule
         {
             for (int i = 0; i < m_stars.Length; i++)
             {
-                if (i < namber)
+                if (i < number)
                 {
                     Debug.Log(m_stars[i].name);
                     if (i == 0)
@@ -220,9 +220,9 @@ public class ReportViewModule : ViewModule
     /// Marks the first n rewards complete and the rest incomplete. The loop bound is the star
     /// count, which is also 3.
     /// </summary>
-    public void SetRewardNumber(int namber)
+    public void SetRewardNumber(int number)
     {
-        if (namber == 0)
+        if (number == 0)
         {
             for (int i = 0; i < m_stars.Length; i++)
             {
@@ -233,7 +233,7 @@ public class ReportViewModule : ViewModule
         {
             for (int i = 0; i < m_stars.Length; i++)
             {
-                if (i < namber)
+                if (i < number)
                 {
                     m_reward[i].SetComplete(true);
                 }
@@ -324,18 +324,18 @@ public class ReportViewModule : ViewModule
     /// </summary>
     public class Reward
     {
-        public UILabel m_moneyNamber;
+        public UILabel m_moneyNumber;
         public UISprite m_complete;
-        public Reward(Dictionary<string, GameObject> dic,string moneyNamberObjName, string completeObjName)
+        public Reward(Dictionary<string, GameObject> dic,string moneyNumberObjName, string completeObjName)
         {
-            m_moneyNamber = dic[moneyNamberObjName].GetComponent<UILabel>();
+            m_moneyNumber = dic[moneyNumberObjName].GetComponent<UILabel>();
             m_complete = dic[completeObjName].GetComponent<UISprite>();
 
         }
 
         public void SetMoneyNumber(int number)
         {
-            m_moneyNamber.text = "X" + number;
+            m_moneyNumber.text = "X" + number;
         }
 
         public void SetComplete(bool ok)

@@ -25,7 +25,7 @@ public class RewardViewModule : ViewModule
 	/// be at least 1.
 	/// </summary>
 	public int m_manyTimes = 2;
-	public List<RewardViewModule.RewardScript> m_rewardScripts;
+	public List<RewardScript> m_rewardScripts;
 	public UILabel m_time;
 	/// <summary>
 	/// False only while SetRewardData was last called with 1.
@@ -46,18 +46,9 @@ public class RewardViewModule : ViewModule
 		this.m_grid1 = dictionary["grid1"];
 		this.m_grid2 = dictionary["grid2"].GetComponent<UIGrid>();
 		this.m_time = dictionary["time"].GetComponent<UILabel>();
-		this.m_closeButton.onClick.Add(new EventDelegate(delegate
-		{
-			this.OnClickCloseButton();
-		}));
-		this.m_reward1.onClick.Add(new EventDelegate(delegate
-		{
-			this.OnClickReward1Button();
-		}));
-		this.m_reward2.onClick.Add(new EventDelegate(delegate
-		{
-			this.OnClickReward2Button();
-		}));
+		this.m_closeButton.onClick.Add(new EventDelegate(this.OnClickCloseButton));
+		this.m_reward1.onClick.Add(new EventDelegate(this.OnClickReward1Button));
+		this.m_reward2.onClick.Add(new EventDelegate(this.OnClickReward2Button));
 	}
 	public void SetTime(float timeSpan)
 	{
@@ -94,7 +85,7 @@ public class RewardViewModule : ViewModule
 				this.m_reward1.GetComponentInChildren<UILabel>().text = ((isGet != 1) ? "请等待" : "领 取");
 			}
 		}
-		this.m_isGeneralGet = ((isGet != 1) ? true : false);
+		this.m_isGeneralGet = isGet != 1;
 	}
 	private void OnGetEvent()
 	{
@@ -125,7 +116,7 @@ public class RewardViewModule : ViewModule
 			}
 			else
 			{
-				this.m_isGeneralGet = ((PlayerProperties.ppts.WhatTime > 0f) ? true : false);
+				this.m_isGeneralGet = PlayerProperties.ppts.WhatTime > 0f;
 			}
 			for (int i = 0; i < this.m_rewardScripts.Count; i++)
 			{
@@ -144,7 +135,7 @@ public class RewardViewModule : ViewModule
 			{
 				// The next wait grows with the claim count: after claim 3 the timer is 3*2*60 =
 				// 360 seconds.
-				PlayerProperties.ppts.WhatTime = (float)(PlayerProperties.ppts.WhatCount * 2 * 60);
+				PlayerProperties.ppts.WhatTime = PlayerProperties.ppts.WhatCount * 2 * 60;
 			}
 		}
 	}
@@ -187,7 +178,7 @@ public class RewardViewModule : ViewModule
 		}
 		this.m_grid1.GetComponent<UIGrid>().repositionNow = true;
 		this.m_grid1.GetComponent<UIGrid>().Reposition();
-		this.m_rewardScripts = new List<RewardViewModule.RewardScript>();
+		this.m_rewardScripts = new List<RewardScript>();
 		IList<Reward_pages> allElements = Singleton<LocalModelManager>.getSingleton().GetReward_pagesModelInstance().GetAllElements();
 		this.SetRewardData(0);
 		// Throws if the table has fewer than manyTimes rows for this day.
@@ -198,31 +189,31 @@ public class RewardViewModule : ViewModule
 		// nodes.
 		if (reward_pages.nodenumber1 != 0)
 		{
-			RewardViewModule.RewardScript rewardScript = RewardViewModule.RewardScript.Builder(this.m_grid1);
+			RewardScript rewardScript = RewardScript.Builder(this.m_grid1);
 			rewardScript.SetIcon(reward_pages.nodename1);
 			rewardScript.SetNumber(reward_pages.nodenumber1);
 			this.m_rewardScripts.Add(rewardScript);
 		}
 		if (reward_pages.nodenumber2 != 0)
 		{
-			RewardViewModule.RewardScript rewardScript2 = RewardViewModule.RewardScript.Builder(this.m_grid1);
-			rewardScript2.SetIcon(reward_pages.nodename2);
-			rewardScript2.SetNumber(reward_pages.nodenumber2);
-			this.m_rewardScripts.Add(rewardScript2);
+			RewardScript rewardScript = RewardScript.Builder(this.m_grid1);
+			rewardScript.SetIcon(reward_pages.nodename2);
+			rewardScript.SetNumber(reward_pages.nodenumber2);
+			this.m_rewardScripts.Add(rewardScript);
 		}
 		if (reward_pages.nodenumber3 != 0)
 		{
-			RewardViewModule.RewardScript rewardScript3 = RewardViewModule.RewardScript.Builder(this.m_grid1);
-			rewardScript3.SetIcon(reward_pages.nodename3);
-			rewardScript3.SetNumber(reward_pages.nodenumber3);
-			this.m_rewardScripts.Add(rewardScript3);
+			RewardScript rewardScript = RewardScript.Builder(this.m_grid1);
+			rewardScript.SetIcon(reward_pages.nodename3);
+			rewardScript.SetNumber(reward_pages.nodenumber3);
+			this.m_rewardScripts.Add(rewardScript);
 		}
 		if (reward_pages.nodenumber4 != 0)
 		{
-			RewardViewModule.RewardScript rewardScript4 = RewardViewModule.RewardScript.Builder(this.m_grid1);
-			rewardScript4.SetIcon(reward_pages.nodename4);
-			rewardScript4.SetNumber(reward_pages.nodenumber4);
-			this.m_rewardScripts.Add(rewardScript4);
+			RewardScript rewardScript = RewardScript.Builder(this.m_grid1);
+			rewardScript.SetIcon(reward_pages.nodename4);
+			rewardScript.SetNumber(reward_pages.nodenumber4);
+			this.m_rewardScripts.Add(rewardScript);
 		}
 		// Lays the grid out again after the new children are added.
 		this.m_grid1.GetComponent<UIGrid>().repositionNow = true;
@@ -289,9 +280,9 @@ public class RewardViewModule : ViewModule
 		/// Creates a RewardNode under the grid, takes the grid's world position, and resets the
 		/// scale to one after parenting.
 		/// </summary>
-		public static RewardViewModule.RewardScript Builder(GameObject grid)
+		public static RewardScript Builder(GameObject grid)
 		{
-			RewardViewModule.RewardScript rewardScript = new RewardViewModule.RewardScript();
+			RewardScript rewardScript = new RewardScript();
 			GameObject original = Resources.Load<GameObject>("UI/RewardNode");
 			rewardScript.m_localObject = (UnityEngine.Object.Instantiate(original) as GameObject);
 			rewardScript.m_localObject.transform.position = grid.transform.position;

@@ -46,15 +46,15 @@ public class SkillTipViewModule : ViewModule
 		{
 			this.m_yes.SetActive(true);
 			this.m_no.SetActive(false);
-			this.m_okButton.transform.FindChild("Label").GetComponent<UILabel>().text = names[0].ToString();
+			this.m_okButton.transform.FindChild("Label").GetComponent<UILabel>().text = names[0];
 			this.m_okButton.onClick.Add(new EventDelegate(this.SwitchButtonEvent(names[0])));
 		}
 		if (names.Length == 2)
 		{
 			this.m_yes.SetActive(false);
 			this.m_no.SetActive(true);
-			this.m_yesButton.transform.FindChild("Label").GetComponent<UILabel>().text = names[1].ToString();
-			this.m_noButton.transform.FindChild("Label").GetComponent<UILabel>().text = names[0].ToString();
+			this.m_yesButton.transform.FindChild("Label").GetComponent<UILabel>().text = names[1];
+			this.m_noButton.transform.FindChild("Label").GetComponent<UILabel>().text = names[0];
 			this.m_yesButton.onClick.Add(new EventDelegate(this.SwitchButtonEvent(names[1])));
 			this.m_noButton.onClick.Add(new EventDelegate(this.SwitchButtonEvent(names[0])));
 		}

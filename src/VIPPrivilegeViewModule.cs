@@ -13,7 +13,7 @@ public class VIPPrivilegeViewModule : ViewModule {
     private UIButton m_closeButton;
     private UILabel m_yesLabel;
     private UIButton m_receiveButton;
-    private UILabel m_receiveLable;
+    private UILabel m_receiveLabel;
     private UIButton m_buyButton;
 
     private VIPRewardScript[] m_vipRewards;
@@ -36,7 +36,7 @@ public class VIPPrivilegeViewModule : ViewModule {
         m_yesButton = dic["yes"].GetComponent<UIButton>();
         m_yesLabel = dic["yesInfo"].GetComponent<UILabel>();
         m_receiveButton = dic["receive"].GetComponent<UIButton>();
-        m_receiveLable = dic["receiveInfo"].GetComponent<UILabel>();
+        m_receiveLabel = dic["receiveInfo"].GetComponent<UILabel>();
         m_closeButton = dic["ColosButton"].GetComponent<UIButton>();
         m_buyButton = dic["buy"].GetComponent<UIButton>();
         m_yesButton.onClick.Add(new EventDelegate(OnClickYesButton));
@@ -253,22 +253,22 @@ public class VIPPrivilegeViewModule : ViewModule {
     /// Takes the claim flag, 1 or 0. With 0 and no VIP owned, the label still reads "claim", and
     /// clicking it leads to the buy prompt.
     /// </summary>
-    void SetReceiveLabel(int aaaa) {
-        switch (aaaa) {
+    void SetReceiveLabel(int claimFlag) {
+        switch (claimFlag) {
             case 1:
                 {
-                    m_receiveLable.text = "领 取";
+                    m_receiveLabel.text = "领 取";
                     break;
                 }
             case 0:
                 {
                     if (PlayerProperties.ppts.PlayerVIP == 0)
                     {
-                        m_receiveLable.text = "领 取";
+                        m_receiveLabel.text = "领 取";
                     }
                     else
                     {
-                        m_receiveLable.text = "已领取";
+                        m_receiveLabel.text = "已领取";
                     }
                     break;
                 }

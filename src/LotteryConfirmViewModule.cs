@@ -4,20 +4,20 @@ using System.Collections.Generic;
 using System.Drawing;
 using Color = UnityEngine.Color;
 
-public class LotteryConfirmViewMoodule : ViewModule
+public class LotteryConfirmViewModule : ViewModule
 {
     private UISprite m_iconSprite;
     public string Bride;
-    public LotteryConfirmViewMoodule(string path)
+    public LotteryConfirmViewModule(string path)
         : base(path)
     {
     }
 
     public override void OnCreate()
     {
-        Dictionary<string, GameObject> Fu = ViewTool.collectAllGameObjects(LocalObject);
-        Fu["yesButton"].GetComponent<UIButton>().onClick.Add(new EventDelegate(OnClickYesButton));
-        m_iconSprite = Fu["ConfirmIcon"].GetComponent<UISprite>();
+        Dictionary<string, GameObject> dic = ViewTool.collectAllGameObjects(LocalObject);
+        dic["yesButton"].GetComponent<UIButton>().onClick.Add(new EventDelegate(OnClickYesButton));
+        m_iconSprite = dic["ConfirmIcon"].GetComponent<UISprite>();
     }
     /// <summary>
     /// Opening is delayed 1.8 s through a coroutine; Bride must be set before the delay ends,
