@@ -221,16 +221,16 @@ public class GuanKaUI : ViewModule
         // Types outside 1 to 4 keep the icon's current position.
         switch (gkm[guanNember].LevelType)
         {
-            case 1:
+            case LevelWindowType.COLLECTLEVEL:
                 moshi[guanNember].transform.localPosition = new Vector3(-28, 54, 0);
                 break;
-            case 2:
+            case LevelWindowType.BATTLELEVEL:
                 moshi[guanNember].transform.localPosition = new Vector3(0, 44, 0);
                 break;
-            case 3:
+            case LevelWindowType.MOTHERLEVELSTATE:
                 moshi[guanNember].transform.localPosition = new Vector3(8, 51, 0);
                 break;
-            case 4:
+            case LevelWindowType.GIANTRUBBERDUCKLEVELSTATE:
                 moshi[guanNember].transform.localPosition = new Vector3(0, 49, 0);
                 break;
         }

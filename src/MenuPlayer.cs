@@ -118,16 +118,16 @@ public class MenuPlayer : MonoBehaviour
         GuanKaShuoMing.text = "关卡目标: ";
         switch (ppts.LevelType)
         {
-            case 1:
+            case LevelWindowType.COLLECTLEVEL:
                 GuanKaShuoMing.text += "收集" + ppts.CollectionNumber + "个物品";
                 break;
-            case 2:
+            case LevelWindowType.BATTLELEVEL:
                 GuanKaShuoMing.text += "奔跑500米后杀死" + ppts.MonstersNumber + "只怪物";
                 break;
-            case 3:
+            case LevelWindowType.MOTHERLEVELSTATE:
                 GuanKaShuoMing.text += "奔跑500米后智斗" + ppts.YueMuNumber + "岳母";
                 break;
-            case 4:
+            case LevelWindowType.GIANTRUBBERDUCKLEVELSTATE:
                 GuanKaShuoMing.text += "杀死" + ppts.BossNumber + "个大黄鸭";
                 break;
             case 5:
