@@ -56,26 +56,26 @@ public class ClickBattleLevelGuideModel : EventObserver, GuideModule, Module
 
 	public void subscribeEvents (EventSystem eventSystem)
 	{
-		eventSystem.subscribeEvent (3, this);
-		eventSystem.subscribeEvent (4, this);
+		eventSystem.subscribeEvent ((int)LocalMessageType.CC_GUIDE_CLICK_OPEN_BATTLELEVEL, this);
+		eventSystem.subscribeEvent ((int)LocalMessageType.CC_GUIDE_CLICK_CLOSE_LEVEL, this);
 	}
 
 	public void handleEvent(EventObject eventObject)
 	{
 		switch (eventObject.m_eventId)
 		{
-		case 3:
+		case (int)LocalMessageType.CC_GUIDE_CLICK_OPEN_BATTLELEVEL:
 			if (Singleton<GuidesData>.getSingleton().IsCanListen(GuidesState.BattleLevel))
 			{
 				Debug.Log("CC_GUIDE_CLICK_OPEN_BATTLELEVEL");
 				Singleton<GuideManager>.getSingleton().openGuide(GuidesName.BATTLELEVEL);
 			}
 			break;
-		case 4:
+		case (int)LocalMessageType.CC_GUIDE_CLICK_CLOSE_LEVEL:
 			// The payload is cast to int before any check, so a non-int payload throws even when
 			// the guide would not close.
 			Debug.Log("CC_GUIDE_CLICK_CLOSE_LEVEL" + (int)eventObject.m_eventData);
-			if ((int)eventObject.m_eventData == 2 && Singleton<GuidesData>.getSingleton().IsCanListen(GuidesState.BattleLevel))
+			if ((int)eventObject.m_eventData == LevelWindowType.BATTLELEVEL && Singleton<GuidesData>.getSingleton().IsCanListen(GuidesState.BattleLevel))
 			{
 				Singleton<GuideManager>.getSingleton().closeGuide(GuidesName.BATTLELEVEL);
 			}

@@ -34,15 +34,15 @@ public class ClickChallengeModel : EventObserver, GuideModule, Module
 
     public void subscribeEvents(EventSystem eventSystem)
     {
-        eventSystem.subscribeEvent(EventId.CC_GUIDE_CLICK_OPEN_CHALLENGE, this);
-        eventSystem.subscribeEvent(EventId.CC_GUIDE_CLICK_CLOSE_CHALLENGE, this);
+        eventSystem.subscribeEvent((int)LocalMessageType.CC_GUIDE_CLICK_OPEN_CHALLENGE, this);
+        eventSystem.subscribeEvent((int)LocalMessageType.CC_GUIDE_CLICK_CLOSE_CHALLENGE, this);
     }
 
     public void handleEvent(EventObject eventObject)
     {
         switch (eventObject.m_eventId)
         {
-            case EventId.CC_GUIDE_CLICK_OPEN_CHALLENGE:
+            case (int)LocalMessageType.CC_GUIDE_CLICK_OPEN_CHALLENGE:
                 Debug.Log("CC_GUIDE_CLICK_OPEN_COLLECTLEVEL");
                 // The event data is cast to int, so every sender of this event must box an int
                 // level-window type or the cast throws.
@@ -61,7 +61,7 @@ public class ClickChallengeModel : EventObserver, GuideModule, Module
                     }
                 }
                 break;
-            case EventId.CC_GUIDE_CLICK_CLOSE_CHALLENGE:
+            case (int)LocalMessageType.CC_GUIDE_CLICK_CLOSE_CHALLENGE:
                 Debug.Log("CC_GUIDE_CLICK_CLOSE_COLLECTLEVEL");
                 // Closes without checking any stage, so it also runs after the stage is already
                 // done.

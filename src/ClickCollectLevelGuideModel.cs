@@ -61,22 +61,22 @@ public class ClickCollectLevelGuideModel : EventObserver, GuideModule, Module
 
     public void subscribeEvents(EventSystem eventSystem)
     {
-        eventSystem.subscribeEvent(EventId.CC_GUIDE_CLICK_OPEN_COLLECTLEVEL, this);
-        eventSystem.subscribeEvent(EventId.CC_GUIDE_CLICK_CLOSE_LEVEL, this);
+        eventSystem.subscribeEvent((int)LocalMessageType.CC_GUIDE_CLICK_OPEN_COLLECTLEVEL, this);
+        eventSystem.subscribeEvent((int)LocalMessageType.CC_GUIDE_CLICK_CLOSE_LEVEL, this);
     }
 
     public void handleEvent(EventObject eventObject)
     {
         switch (eventObject.m_eventId)
         {
-            case EventId.CC_GUIDE_CLICK_OPEN_COLLECTLEVEL:
+            case (int)LocalMessageType.CC_GUIDE_CLICK_OPEN_COLLECTLEVEL:
                 if (GuidesData.getSingleton().IsCanListen(GuidesState.CollectLevel))
                 {
                     Debug.Log("CC_GUIDE_CLICK_OPEN_COLLECTLEVEL");
                     GuideManager.getSingleton().openGuide(GuidesName.COLLECTLEVEL);
                 }
                 break;
-            case EventId.CC_GUIDE_CLICK_CLOSE_LEVEL:
+            case (int)LocalMessageType.CC_GUIDE_CLICK_CLOSE_LEVEL:
                 Debug.Log("CC_GUIDE_CLICK_CLOSE_LEVEL" + (int)eventObject.m_eventData);
                 // Only the collect-level window closes this step; the stage is not marked done
                 // here, so the next step can still see it as pending.

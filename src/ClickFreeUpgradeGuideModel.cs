@@ -31,15 +31,15 @@ public class ClickFreeUpgradeGuideModel : EventObserver, GuideModule, Module
 
     public void subscribeEvents(EventSystem eventSystem)
     {
-        eventSystem.subscribeEvent(EventId.CC_GUIDE_CLICK_OPEN_FREEUPGRADE, this);
-        eventSystem.subscribeEvent(EventId.CC_GUIDE_CLICK_CLOSE_FREEUPGRADE, this);
+        eventSystem.subscribeEvent((int)LocalMessageType.CC_GUIDE_CLICK_OPEN_FREEUPGRADE, this);
+        eventSystem.subscribeEvent((int)LocalMessageType.CC_GUIDE_CLICK_CLOSE_FREEUPGRADE, this);
     }
 
     public void handleEvent(EventObject eventObject)
     {
         switch (eventObject.m_eventId)
         {
-            case EventId.CC_GUIDE_CLICK_OPEN_FREEUPGRADE:
+            case (int)LocalMessageType.CC_GUIDE_CLICK_OPEN_FREEUPGRADE:
                 // The same Strengthen stage also gates the plain upgrade step, so the two share
                 // one pending flag.
                 if (GuidesData.getSingleton().IsCanListen(GuidesState.Strengthen))
@@ -47,7 +47,7 @@ public class ClickFreeUpgradeGuideModel : EventObserver, GuideModule, Module
                     GuideManager.getSingleton().openGuide(GuidesName.FREEUPGRADE);
                 }
                 break;
-            case EventId.CC_GUIDE_CLICK_CLOSE_FREEUPGRADE:
+            case (int)LocalMessageType.CC_GUIDE_CLICK_CLOSE_FREEUPGRADE:
                 if (GuidesData.getSingleton().IsCanListen(GuidesState.Strengthen))
                 {
                     GuideManager.getSingleton().closeGuide(GuidesName.FREEUPGRADE);

@@ -39,15 +39,15 @@ public class ClickNextModel : EventObserver, GuideModule, Module
 
     public void subscribeEvents(EventSystem eventSystem)
     {
-        eventSystem.subscribeEvent(EventId.CC_GUIDE_CLICK_OPEN_NEXT, this);
-        eventSystem.subscribeEvent(EventId.CC_GUIDE_CLICK_CLOSE_NEXT, this);
+        eventSystem.subscribeEvent((int)LocalMessageType.CC_GUIDE_CLICK_OPEN_NEXT, this);
+        eventSystem.subscribeEvent((int)LocalMessageType.CC_GUIDE_CLICK_CLOSE_NEXT, this);
     }
 
     public void handleEvent(EventObject eventObject)
     {
         switch (eventObject.m_eventId)
         {
-            case EventId.CC_GUIDE_CLICK_OPEN_NEXT:
+            case (int)LocalMessageType.CC_GUIDE_CLICK_OPEN_NEXT:
                 Debug.Log("CC_GUIDE_CLICK_OPEN_COLLECTLEVEL");
                 // The level types are checked one after another with no else, so the step opens
                 // once for each type that both matches and is still pending.
@@ -80,7 +80,7 @@ public class ClickNextModel : EventObserver, GuideModule, Module
                     }
                 }
                 break;
-            case EventId.CC_GUIDE_CLICK_CLOSE_NEXT:
+            case (int)LocalMessageType.CC_GUIDE_CLICK_CLOSE_NEXT:
                 // The report is closed for every close event, even when no stage is pending and
                 // the overlay stays up.
                 PlayerProperties.ppts.m_report.Close();

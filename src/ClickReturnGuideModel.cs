@@ -10,11 +10,9 @@ public class ClickReturnGuideModel : EventObserver, GuideModule, Module
     {
         Transform cameraParent = GameObject.Find("Camera").transform;
         GameObject actionGameObject = GameObject.Find("Money").transform.FindChild("Back").gameObject;
-        Transform MoneyTransform = GameObject.Find("Money").transform;
         // Shifts the overlay up by 319 units on y relative to the button; the other steps pass
         // zero.
-        float scaleValue = 319;
-        return ViewTool.CreateButtonWindow(cameraParent, actionGameObject, new Vector3(0, scaleValue,0));
+        return ViewTool.CreateButtonWindow(cameraParent, actionGameObject, new Vector3(0, 319, 0));
     }
 
     public void onOpen()
@@ -34,22 +32,22 @@ public class ClickReturnGuideModel : EventObserver, GuideModule, Module
 
     public void subscribeEvents(EventSystem eventSystem)
     {
-        eventSystem.subscribeEvent(EventId.CC_GUIDE_CLICK_OPEN_RETURN, this);
-        eventSystem.subscribeEvent(EventId.CC_GUIDE_CLICK_CLOSE_RETURN, this);
+        eventSystem.subscribeEvent((int)LocalMessageType.CC_GUIDE_CLICK_OPEN_RETURN, this);
+        eventSystem.subscribeEvent((int)LocalMessageType.CC_GUIDE_CLICK_CLOSE_RETURN, this);
     }
 
     public void handleEvent(EventObject eventObject)
     {
         switch (eventObject.m_eventId)
         {
-            case EventId.CC_GUIDE_CLICK_OPEN_RETURN:
+            case (int)LocalMessageType.CC_GUIDE_CLICK_OPEN_RETURN:
                 Debug.Log("CC_GUIDE_CLICK_OPEN_RETURN");
                 if (GuidesData.getSingleton().IsCanListen(GuidesState.ReturnState))
                 {
                     GuideManager.getSingleton().openGuide(GuidesName.RETURN);
                 }
                 break;
-            case EventId.CC_GUIDE_CLICK_CLOSE_RETURN:
+            case (int)LocalMessageType.CC_GUIDE_CLICK_CLOSE_RETURN:
                 if (GuidesData.getSingleton().IsCanListen(GuidesState.ReturnState))
                 {
                     Debug.Log("CC_GUIDE_CLICK_CLOSE_RETURN");

@@ -41,22 +41,22 @@ public class ClickRevivalGuideModel : EventObserver, GuideModule, Module
 
     public void subscribeEvents(EventSystem eventSystem)
     {
-        eventSystem.subscribeEvent(EventId.CC_GUIDE_CLICK_OPEN_REVIVAL, this);
-        eventSystem.subscribeEvent(EventId.CC_GUIDE_CLICK_CLOSE_REVIVAL, this);
+        eventSystem.subscribeEvent((int)LocalMessageType.CC_GUIDE_CLICK_OPEN_REVIVAL, this);
+        eventSystem.subscribeEvent((int)LocalMessageType.CC_GUIDE_CLICK_CLOSE_REVIVAL, this);
     }
 
     public void handleEvent(EventObject eventObject)
     {
         switch (eventObject.m_eventId)
         {
-            case EventId.CC_GUIDE_CLICK_OPEN_REVIVAL:
+            case (int)LocalMessageType.CC_GUIDE_CLICK_OPEN_REVIVAL:
                 if (GuidesData.getSingleton().IsCanListen(GuidesState.Revival))
                 {
                     GuideManager.getSingleton().openGuide(GuidesName.REVIVAL);
                     
                 }
                 break;
-            case EventId.CC_GUIDE_CLICK_CLOSE_REVIVAL:
+            case (int)LocalMessageType.CC_GUIDE_CLICK_CLOSE_REVIVAL:
                 Debug.Log("CC_GUIDE_CLICK_CLOSE_REVIVAL");
                 if (GuidesData.getSingleton().IsCanListen(GuidesState.Revival))
                 {

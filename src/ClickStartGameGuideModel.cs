@@ -32,15 +32,15 @@ public class ClickStartGameGuideModel : EventObserver, GuideModule, Module
 
     public void subscribeEvents(EventSystem eventSystem)
     {
-        eventSystem.subscribeEvent(EventId.CC_GUIDE_CLICK_OPEN_STARTGAME, this);
-        eventSystem.subscribeEvent(EventId.CC_GUIDE_CLICK_CLOSE_STARTGAME, this);
+        eventSystem.subscribeEvent((int)LocalMessageType.CC_GUIDE_CLICK_OPEN_STARTGAME, this);
+        eventSystem.subscribeEvent((int)LocalMessageType.CC_GUIDE_CLICK_CLOSE_STARTGAME, this);
     }
 
     public void handleEvent(EventObject eventObject)
     {
         switch (eventObject.m_eventId)
         {
-            case EventId.CC_GUIDE_CLICK_OPEN_STARTGAME:
+            case (int)LocalMessageType.CC_GUIDE_CLICK_OPEN_STARTGAME:
                 if (GuidesData.getSingleton().IsCanListen(GuidesState.StartGame))
                 {
                     GuideManager.getSingleton().openGuide(GuidesName.CLICKSTARTGAME);
@@ -49,7 +49,7 @@ public class ClickStartGameGuideModel : EventObserver, GuideModule, Module
                 // overlay was opened.
                 Debug.Log("CC_GUIDE_CLICK_OPEN_STARTGAME");
                 break;
-            case EventId.CC_GUIDE_CLICK_CLOSE_STARTGAME:
+            case (int)LocalMessageType.CC_GUIDE_CLICK_CLOSE_STARTGAME:
                 Debug.Log("CC_GUIDE_CLICK_CLOSE_STARTGAME");
                 if (GuidesData.getSingleton().IsCanListen(GuidesState.StartGame))
                 {

@@ -30,21 +30,21 @@ public class ClickUpgradeGuideModel : EventObserver, GuideModule, Module
 
     public void subscribeEvents(EventSystem eventSystem)
     {
-        eventSystem.subscribeEvent(EventId.CC_GUIDE_CLICK_OPEN_UPGRADE, this);
-        eventSystem.subscribeEvent(EventId.CC_GUIDE_CLICK_CLOSE_UPGRADE, this);
+        eventSystem.subscribeEvent((int)LocalMessageType.CC_GUIDE_CLICK_OPEN_UPGRADE, this);
+        eventSystem.subscribeEvent((int)LocalMessageType.CC_GUIDE_CLICK_CLOSE_UPGRADE, this);
     }
 
     public void handleEvent(EventObject eventObject)
     {
         switch (eventObject.m_eventId)
         {
-            case EventId.CC_GUIDE_CLICK_OPEN_UPGRADE:
+            case (int)LocalMessageType.CC_GUIDE_CLICK_OPEN_UPGRADE:
                 if (GuidesData.getSingleton().IsCanListen(GuidesState.Strengthen))
                 {
                     GuideManager.getSingleton().openGuide(GuidesName.UPGRADE);
                 }
                 break;
-            case EventId.CC_GUIDE_CLICK_CLOSE_UPGRADE:
+            case (int)LocalMessageType.CC_GUIDE_CLICK_CLOSE_UPGRADE:
                 // Closing does not mark Strengthen as done; that is left to the free upgrade step,
                 // so this one can open again until that step finishes.
                 if (GuidesData.getSingleton().IsCanListen(GuidesState.Strengthen))

@@ -38,8 +38,8 @@ public class MenuMessage : MonoBehaviour
             PlayerProperties.ppts.m_GuanKaUI.Open();
 
             
-            Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject(EventTypeEnum.EVENT_SHOWGUANKA, null));
-            Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject(EventTypeEnum.OPEN_TILI_BUTTON, null));
+            Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject((int)LocalMessageType.CC_GUIDE_CLICK_OPEN_COLLECTLEVEL, null));
+            Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject((int)LocalMessageType.CC_GUIDE_CLICK_OPEN_BATTLELEVEL, null));
             
         }
         //调用易接的接口显示「更多游戏」按钮
@@ -192,9 +192,9 @@ public class MenuMessage : MonoBehaviour
             mp.SetGuanKaTiLi();
             mp.setviptubiao();
             
-            Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject(EventTypeEnum.EVENT_SHOWMENU2, null));
-            Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject(EventTypeEnum.EVENT_SHOWGUANKA, null));
-            Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject(EventTypeEnum.OPEN_TILI_BUTTON, null));
+            Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject((int)LocalMessageType.CC_GUIDE_CLICK_CLOSE_STARTGAME, null));
+            Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject((int)LocalMessageType.CC_GUIDE_CLICK_OPEN_COLLECTLEVEL, null));
+            Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject((int)LocalMessageType.CC_GUIDE_CLICK_OPEN_BATTLELEVEL, null));
         }
         
     }
@@ -206,12 +206,12 @@ public class MenuMessage : MonoBehaviour
     {
         GuanKaMessage gm = button.GetComponent<GuanKaMessage>();
         //框架，LevelType
-        Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject(EventTypeEnum.EVENT_CHOOSEGUANKA, gm.LevelType));
+        Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject((int)LocalMessageType.CC_GUIDE_CLICK_CLOSE_LEVEL, gm.LevelType));
         ppts.setGuankaMessage(gm);
         GuanKaXuanZhe.SetActive(true);
         mp.setGuanKa();
         //框架，LevelType
-        Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject(EventTypeEnum.EVENT_SHOWGUANKA2, gm.LevelType));
+        Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject((int)LocalMessageType.CC_GUIDE_CLICK_OPEN_CHALLENGE, gm.LevelType));
     }
     public void GuanKaPlay()
     {
@@ -243,7 +243,7 @@ public class MenuMessage : MonoBehaviour
         Loading.SetActive(true);
         Key = true;
         Instantiate(Resources.Load("Audio/GateOpen"));
-        Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject(EventTypeEnum.EVENT_HIDEALL, null));
+        Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject((int)LocalMessageType.CC_GUIDE_CLICK_CLOSE_CHALLENGE, null));
     }
     public void GuanKaBack()
     {
@@ -260,7 +260,7 @@ public class MenuMessage : MonoBehaviour
             mp.setHPATKDefense();
 
             
-            Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject(EventTypeEnum.EVENT_SHOWMENU, null));
+            Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject((int)LocalMessageType.CC_GUIDE_CLICK_CLOSE_RETURN, null));
             return;
         }
         //当为武器升级界面时
@@ -298,7 +298,7 @@ public class MenuMessage : MonoBehaviour
             mp.setHPATKDefense();
 
             //framework
-            Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject(EventTypeEnum.EVENT_HIDEGUANKA_LINGQU, null));
+            Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject((int)LocalMessageType.CC_GUIDE_CLICK_OPEN_UPGRADE, null));
             return;
         }
         KaiShi.SetActive(false);
@@ -349,12 +349,12 @@ public class MenuMessage : MonoBehaviour
         }
         else
         {
-                Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject(EventTypeEnum.EVENT_HIDEMENU_NEEDOPENEQUITP, null));
+                Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject((int)LocalMessageType.CC_GUIDE_CLICK_CLOSE_UPGRADE, null));
                 KaiShi.SetActive(false);
                 PlayerUP.SetActive(true);
                 mp.setHeroUpHPATKDefense();
                 
-                Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject(EventTypeEnum.EVENT_CLICK_HERO_LEVEL_UP_BUTTON, null));
+                Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject((int)LocalMessageType.CC_GUIDE_CLICK_OPEN_FREEUPGRADE, null));
         }
     }
     /// <summary>
@@ -449,7 +449,7 @@ public class MenuMessage : MonoBehaviour
     /// </summary>
     public void HeroShengJi()
     {
-        Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject(EventTypeEnum.EVENT_HEROLEVEL_CLICKUP, null));
+        Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject((int)LocalMessageType.CC_GUIDE_CLICK_CLOSE_FREEUPGRADE, null));
         switch (ppts.BuyCurrency)
         {
             case 1:
@@ -487,7 +487,7 @@ public class MenuMessage : MonoBehaviour
         LoadPlayerXML.getMyHero(ppts);
         mp.setHeroUpHPATKDefense();
        
-        Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject(EventTypeEnum.EVENT_HEROLEVEL_UP_RESULT, null));
+        Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject((int)LocalMessageType.CC_GUIDE_CLICK_OPEN_RETURN, null));
     }
 
     //英雄一键满级
@@ -621,8 +621,8 @@ public class MenuMessage : MonoBehaviour
         KaiShi.SetActive(true);
         Money.SetActive(true);
         mp.setHPATKDefense();
-        Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject(EventTypeEnum.EVENT_SETMENU1,null));
-        Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject(EventTypeEnum.EVENT_HIDEGUANKA_LINGQU, null));
+        Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject((int)LocalMessageType.CC_GUIDE_CLICK_OPEN_STARTGAME,null));
+        Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject((int)LocalMessageType.CC_GUIDE_CLICK_OPEN_UPGRADE, null));
     }
     public void StartPlayGame()
     {

@@ -216,7 +216,7 @@ public class PlayMenuMessage : MonoBehaviour
 					ppts.Gold = ppts.Gold + srg.JinbiNember;
 					Key = true;
 					ppts.KeyBack = true;
-					Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject((int)EventState.UPPOINTSGOLD, ppts.LevelType));
+					Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject((int)LocalMessageType.CC_GUIDE_CLICK_CLOSE_NEXT, ppts.LevelType));
 				});
 				// Survival stars by distance score: 4000, 7000 and 10000 give 1, 2 and 3 stars.
 				if (srg.Fraction >= 10000)
@@ -261,7 +261,7 @@ public class PlayMenuMessage : MonoBehaviour
                 }
                 ppts.m_report.SetNameInfo(checkpointInformation);
                 ppts.m_report.SetRewardNumber(0);
-                Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject((int)EventState.UPFAILUREPROBABILITY, ppts.LevelType));
+                Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject((int)LocalMessageType.CC_GUIDE_CLICK_OPEN_REVIVAL, ppts.LevelType));
             }
         }
 
@@ -313,7 +313,7 @@ public class PlayMenuMessage : MonoBehaviour
                 ppts.H_BuyDaoJu("Props_Money_Glod", (int)(30 * (1 + ppts.LevelNumber * 0.1f)));
             }
         }
-        Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject((int)EventState.UPCLEARANCE, ppts.LevelType));
+        Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject((int)LocalMessageType.CC_GUIDE_CLICK_OPEN_NEXT, ppts.LevelType));
     }
 
     /// <summary>
@@ -380,7 +380,7 @@ public class PlayMenuMessage : MonoBehaviour
             ppts.Gold = ppts.Gold + srg.JinbiNember;
             Key = true;
             ppts.KeyBack = true;
-			Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject((int)EventState.UPPOINTSGOLD, ppts.LevelType));
+			Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject((int)LocalMessageType.CC_GUIDE_CLICK_CLOSE_NEXT, ppts.LevelType));
         }
         else
         {
@@ -426,7 +426,7 @@ public class PlayMenuMessage : MonoBehaviour
         // resumed run.
         UpXmlKey = false;
         ppts.m_report.Close();
-		Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject((int)EventState.UPREVIVE, ppts.LevelType));
+		Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject((int)LocalMessageType.CC_GUIDE_CLICK_CLOSE_REVIVAL, ppts.LevelType));
     }
     /// <summary>
     /// 死亡菜单重新开始按钮

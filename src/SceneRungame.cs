@@ -426,7 +426,7 @@ public class SceneRungame : MonoBehaviour
     //新手提示
     private void XinShouTiShi()
     {
-        Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject((int)Events.XINSHOUTIHSI, PlayerProperties.ppts.LevelType));
+        Singleton<EventSystem>.getSingleton().dispatchEvent(new EventObject((int)LocalMessageType.CC_GUIDE_CLICK_OPEN_LEVEL, PlayerProperties.ppts.LevelType));
     }
     ///<summary>
     ///加载障碍随机
