@@ -57,7 +57,7 @@ public class LevelGuideModel : EventObserver, GuideModule, Module
     public void handleEvent(EventObject eventObject)
     {
         int levelType = (int)eventObject.m_eventData;
-        if (levelType >= 1 && levelType <= 4 && GuidesData.getSingleton().IsCanListen(ms_states[levelType]))
+        if (levelType >= LevelWindowType.COLLECTLEVEL && levelType <= LevelWindowType.GIANTRUBBERDUCKLEVELSTATE && GuidesData.getSingleton().IsCanListen(ms_states[levelType]))
         {
             GuideManager.getSingleton().openGuide(GuidesName.LEVEL);
         }

@@ -378,7 +378,7 @@ public class PlayerProperties : MonoBehaviour
 		WhatTime -= Time.deltaTime;
 		// When the reward countdown has expired, the reward becomes claimable. From the sixth
 		// claim of the day onward, a different reward state (2) is shown instead of 1.
-		if ((double)WhatTime < 0.0)
+		if (WhatTime < 0f)
 		{
 			if (m_reward.isOpen())
 			{
@@ -401,7 +401,7 @@ public class PlayerProperties : MonoBehaviour
 		}
 		// This uses Unity's overloaded bool operator, which is false for a destroyed object as
 		// well as for null. The loading bar grows from 0 to full width over one second.
-		if ((bool)Loding)
+		if (Loding)
 		{
 			LodingTime += Time.deltaTime;
 			if (LodingTime >= 1f)
@@ -430,9 +430,9 @@ public class PlayerProperties : MonoBehaviour
 	/// Unity passes true here when the app gains focus. In that case the code catches up on timers
 	/// and daily state. On losing focus it only saves, and it pauses an active game.
 	/// </summary>
-	private void OnApplicationFocus(bool paused)
+	private void OnApplicationFocus(bool hasFocus)
 	{
-		if (paused)
+		if (hasFocus)
 		{
             try
             {
@@ -1133,27 +1133,27 @@ public class PlayerProperties : MonoBehaviour
 		UpXml();
 	}
 
-	public void setGuankaMessage(GuanKaMessage index)
+	public void setGuankaMessage(GuanKaMessage gkm)
 	{
-		LevelNumber = index.LevelNember;
-		LevelType = index.LevelType;
-		LevelXingXing = index.LevelXingXing;
-		CollectionType = index.CollectionType;
-		CollectionNumber = index.CollectionNumber;
-		MonstersATKID = index.MonstersATKID;
-		MonstersNumber = index.MonstersNumber;
+		LevelNumber = gkm.LevelNember;
+		LevelType = gkm.LevelType;
+		LevelXingXing = gkm.LevelXingXing;
+		CollectionType = gkm.CollectionType;
+		CollectionNumber = gkm.CollectionNumber;
+		MonstersATKID = gkm.MonstersATKID;
+		MonstersNumber = gkm.MonstersNumber;
 		// Only as many entries as the source level provides are copied. The local MonsterID and
 		// MonsterHP arrays must be at least that long. Leftover entries from a previous, longer
 		// level remain.
-		for (int i = 0; i < index.MonsterID.Length; i++)
+		for (int i = 0; i < gkm.MonsterID.Length; i++)
 		{
-			MonsterID[i] = index.MonsterID[i];
-			MonsterHP[i] = index.MonsterHP[i];
+			MonsterID[i] = gkm.MonsterID[i];
+			MonsterHP[i] = gkm.MonsterHP[i];
 		}
-		YueMuNumber = index.YueMuNumber;
-		YueMuHP = index.YueMuHP;
-		BossNumber = index.BossNumber;
-		BossHP = index.BossHP;
+		YueMuNumber = gkm.YueMuNumber;
+		YueMuHP = gkm.YueMuHP;
+		BossNumber = gkm.BossNumber;
+		BossHP = gkm.BossHP;
 	}
 
 	private void OnApplicationQuit()
@@ -1180,251 +1180,251 @@ public class PlayerProperties : MonoBehaviour
 					childNode.InnerText = Gold.ToString();
 				}
 			}
-			foreach (XmlElement childNode2 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode2.Name == "宝石")
+				if (childNode.Name == "宝石")
 				{
-					childNode2.InnerText = Gem.ToString();
+					childNode.InnerText = Gem.ToString();
 				}
 			}
-			foreach (XmlElement childNode3 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode3.Name == "VIP")
+				if (childNode.Name == "VIP")
 				{
-					childNode3.InnerText = PlayerVIP.ToString();
+					childNode.InnerText = PlayerVIP.ToString();
 				}
 			}
-			foreach (XmlElement childNode4 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode4.Name == "领取VIP")
+				if (childNode.Name == "领取VIP")
 				{
-					childNode4.InnerText = LingQuVIP.ToString();
+					childNode.InnerText = LingQuVIP.ToString();
 				}
 			}
-			foreach (XmlElement childNode5 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode5.Name == "护盾")
+				if (childNode.Name == "护盾")
 				{
-					childNode5.InnerText = Props_Skill_Shield.ToString();
+					childNode.InnerText = Props_Skill_Shield.ToString();
 				}
 			}
-			foreach (XmlElement childNode6 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode6.Name == "冲刺")
+				if (childNode.Name == "冲刺")
 				{
-					childNode6.InnerText = Props_Pkill_Speed.ToString();
+					childNode.InnerText = Props_Pkill_Speed.ToString();
 				}
 			}
-			foreach (XmlElement childNode7 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode7.Name == "双倍攻击")
+				if (childNode.Name == "双倍攻击")
 				{
-					childNode7.InnerText = Props_Skill_Doubleattack.ToString();
+					childNode.InnerText = Props_Skill_Doubleattack.ToString();
 				}
 			}
-			foreach (XmlElement childNode8 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode8.Name == "双倍金币")
+				if (childNode.Name == "双倍金币")
 				{
-					childNode8.InnerText = Props_Skill_Gold.ToString();
+					childNode.InnerText = Props_Skill_Gold.ToString();
 				}
 			}
-			foreach (XmlElement childNode9 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode9.Name == "一击必杀")
+				if (childNode.Name == "一击必杀")
 				{
-					childNode9.InnerText = Props_Skill_SkillSkillSkill.ToString();
+					childNode.InnerText = Props_Skill_SkillSkillSkill.ToString();
 				}
 			}
-			foreach (XmlElement childNode10 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode10.Name == "磁铁")
+				if (childNode.Name == "磁铁")
 				{
-					childNode10.InnerText = Props_Skill_Magnet.ToString();
+					childNode.InnerText = Props_Skill_Magnet.ToString();
 				}
 			}
-			foreach (XmlElement childNode11 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode11.Name == "双倍积分")
+				if (childNode.Name == "双倍积分")
 				{
-					childNode11.InnerText = Props_Skill_Integral.ToString();
+					childNode.InnerText = Props_Skill_Integral.ToString();
 				}
 			}
-			foreach (XmlElement childNode12 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode12.Name == "红色符石")
+				if (childNode.Name == "红色符石")
 				{
-					childNode12.InnerText = Props_Article_Redstone.ToString();
+					childNode.InnerText = Props_Article_Redstone.ToString();
 				}
 			}
-			foreach (XmlElement childNode13 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode13.Name == "绿色符石")
+				if (childNode.Name == "绿色符石")
 				{
-					childNode13.InnerText = Props_Article_Greenstone.ToString();
+					childNode.InnerText = Props_Article_Greenstone.ToString();
 				}
 			}
-			foreach (XmlElement childNode14 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode14.Name == "黄色符石")
+				if (childNode.Name == "黄色符石")
 				{
-					childNode14.InnerText = Props_Article_Yellowstone.ToString();
+					childNode.InnerText = Props_Article_Yellowstone.ToString();
 				}
 			}
-			foreach (XmlElement childNode15 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode15.Name == "紫色符石")
+				if (childNode.Name == "紫色符石")
 				{
-					childNode15.InnerText = Props_Article_Purplestone.ToString();
+					childNode.InnerText = Props_Article_Purplestone.ToString();
 				}
 			}
-			foreach (XmlElement childNode16 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode16.Name == "体力")
+				if (childNode.Name == "体力")
 				{
-					childNode16.InnerText = Prop_Item_Tili.ToString();
+					childNode.InnerText = Prop_Item_Tili.ToString();
 				}
 			}
-			foreach (XmlElement childNode17 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode17.Name == "免费复活")
+				if (childNode.Name == "免费复活")
 				{
-					childNode17.InnerText = MianFeiFuHuo.ToString();
+					childNode.InnerText = MianFeiFuHuo.ToString();
 				}
 			}
-			foreach (XmlElement childNode18 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode18.Name == "免费抽奖")
+				if (childNode.Name == "免费抽奖")
 				{
-					childNode18.InnerText = MianFeiChouJiang.ToString();
+					childNode.InnerText = MianFeiChouJiang.ToString();
 				}
 			}
-			foreach (XmlElement childNode19 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode19.Name == "游戏时间")
+				if (childNode.Name == "游戏时间")
 				{
 					// This stamps the save time. The resume handler later measures time away from
 					// it.
-					childNode19.InnerText = DateTimeTool.InitDateTimeTool().DateTimeToString(DateTimeTool.InitDateTimeTool().NowTime);
+					childNode.InnerText = DateTimeTool.InitDateTimeTool().DateTimeToString(DateTimeTool.InitDateTimeTool().NowTime);
 				}
 			}
-			foreach (XmlElement childNode20 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode20.Name == "体力倒计时")
+				if (childNode.Name == "体力倒计时")
 				{
-					childNode20.InnerText = TiLiTime.ToString();
+					childNode.InnerText = TiLiTime.ToString();
 				}
 			}
-			foreach (XmlElement childNode21 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode21.Name == "无限体力")
+				if (childNode.Name == "无限体力")
 				{
-					childNode21.InnerText = WuXianTiLi.ToString();
+					childNode.InnerText = WuXianTiLi.ToString();
 				}
 			}
-			foreach (XmlElement childNode22 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode22.Name == "GuidesState1")
+				if (childNode.Name == "GuidesState1")
 				{
-					childNode22.InnerText = GuidesState[0].ToString();
+					childNode.InnerText = GuidesState[0].ToString();
 				}
 			}
-			foreach (XmlElement childNode23 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode23.Name == "GuidesState2")
+				if (childNode.Name == "GuidesState2")
 				{
-					childNode23.InnerText = GuidesState[1].ToString();
+					childNode.InnerText = GuidesState[1].ToString();
 				}
 			}
-			foreach (XmlElement childNode24 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode24.Name == "GuidesState3")
+				if (childNode.Name == "GuidesState3")
 				{
-					childNode24.InnerText = GuidesState[2].ToString();
+					childNode.InnerText = GuidesState[2].ToString();
 				}
 			}
-			foreach (XmlElement childNode25 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode25.Name == "GuidesState4")
+				if (childNode.Name == "GuidesState4")
 				{
-					childNode25.InnerText = GuidesState[3].ToString();
+					childNode.InnerText = GuidesState[3].ToString();
 				}
 			}
-			foreach (XmlElement childNode26 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode26.Name == "GuidesState5")
+				if (childNode.Name == "GuidesState5")
 				{
-					childNode26.InnerText = GuidesState[4].ToString();
+					childNode.InnerText = GuidesState[4].ToString();
 				}
 			}
-			foreach (XmlElement childNode27 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode27.Name == "GuidesState6")
+				if (childNode.Name == "GuidesState6")
 				{
-					childNode27.InnerText = GuidesState[5].ToString();
+					childNode.InnerText = GuidesState[5].ToString();
 				}
 			}
-			foreach (XmlElement childNode28 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode28.Name == "GuidesState7")
+				if (childNode.Name == "GuidesState7")
 				{
-					childNode28.InnerText = GuidesState[6].ToString();
+					childNode.InnerText = GuidesState[6].ToString();
 				}
 			}
-			foreach (XmlElement childNode29 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode29.Name == "GuidesState8")
+				if (childNode.Name == "GuidesState8")
 				{
-					childNode29.InnerText = GuidesState[7].ToString();
+					childNode.InnerText = GuidesState[7].ToString();
 				}
 			}
-			foreach (XmlElement childNode30 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode30.Name == "免费探索")
+				if (childNode.Name == "免费探索")
 				{
-					childNode30.InnerText = MianFeiTanXian.ToString();
+					childNode.InnerText = MianFeiTanXian.ToString();
 				}
 			}
-			foreach (XmlElement childNode31 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode31.Name == "礼包")
+				if (childNode.Name == "礼包")
 				{
-					childNode31.InnerText = Tian7.ToString();
+					childNode.InnerText = Tian7.ToString();
 				}
 			}
-			foreach (XmlElement childNode32 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode32.Name == "WhatDay")
+				if (childNode.Name == "WhatDay")
 				{
-					childNode32.InnerText = WhatDay.ToString();
+					childNode.InnerText = WhatDay.ToString();
 				}
 			}
-			foreach (XmlElement childNode33 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode33.Name == "WhatCount")
+				if (childNode.Name == "WhatCount")
 				{
-					childNode33.InnerText = WhatCount.ToString();
+					childNode.InnerText = WhatCount.ToString();
 				}
 			}
-			foreach (XmlElement childNode34 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode34.Name == "WhatTime")
+				if (childNode.Name == "WhatTime")
 				{
-					childNode34.InnerText = WhatTime.ToString();
+					childNode.InnerText = WhatTime.ToString();
 				}
 			}
-			foreach (XmlElement childNode35 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode35.Name == "WhatMonth")
+				if (childNode.Name == "WhatMonth")
 				{
-					childNode35.InnerText = WhatMonth.ToString();
+					childNode.InnerText = WhatMonth.ToString();
 				}
 			}
-			foreach (XmlElement childNode36 in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
+			foreach (XmlElement childNode in xmlDocument.SelectSingleNode("玩家属性").ChildNodes)
 			{
-				if (childNode36.Name == "WhatMonthDay")
+				if (childNode.Name == "WhatMonthDay")
 				{
-					childNode36.InnerText = WhatMonthDay.ToString();
+					childNode.InnerText = WhatMonthDay.ToString();
 				}
 			}
 			xmlDocument.Save(path);
@@ -1440,29 +1440,29 @@ public class PlayerProperties : MonoBehaviour
 	/// Maps the selected hero to the name attribute used in the profile. yanyikuan writes to the
 	/// same entry as heyi.
 	/// </summary>
-	public void UpdateXML(string UpProperty, string UpIndex)
+	public void UpdateXML(string UpProperty, string UpValue)
 	{
 		switch (playerHero)
 		{
 		case PlayerHero.None:
 			break;
 		case PlayerHero.wangdongcheng:
-			UpBuy("汪东城", UpProperty, UpIndex);
+			UpBuy("汪东城", UpProperty, UpValue);
 			break;
 		case PlayerHero.heyi:
-			UpBuy("贺毅", UpProperty, UpIndex);
+			UpBuy("贺毅", UpProperty, UpValue);
 			break;
 		case PlayerHero.yanyikuan:
-			UpBuy("贺毅", UpProperty, UpIndex);
+			UpBuy("贺毅", UpProperty, UpValue);
 			break;
 		case PlayerHero.wangtao:
-			UpBuy("王弢", UpProperty, UpIndex);
+			UpBuy("王弢", UpProperty, UpValue);
 			break;
 		case PlayerHero.chenxiaodong:
-			UpBuy("陈晓东", UpProperty, UpIndex);
+			UpBuy("陈晓东", UpProperty, UpValue);
 			break;
 		case PlayerHero.tangzhenye:
-			UpBuy("汤镇业", UpProperty, UpIndex);
+			UpBuy("汤镇业", UpProperty, UpValue);
 			break;
 		}
 	}
@@ -1483,14 +1483,14 @@ public class PlayerProperties : MonoBehaviour
 				if (childNode.Name == "所有关卡")
 				{
 					XmlElement xmlElement = (XmlElement)childNode.ChildNodes[ppts.LevelNumber - 1].ChildNodes[0];
-					int num = int.Parse(xmlElement.InnerText);
-					if (xing > num)
+					int oldStars = int.Parse(xmlElement.InnerText);
+					if (xing > oldStars)
 					{
 						// Each newly earned star i pays i*100 gold. For example, going from 1 to 3
 						// stars pays 200 + 300 = 500. Each payout goes through H_BuyDaoJu, which
 						// saves the profile separately. This document, loaded before the payout,
 						// is saved afterwards, so UpXml then writes the new gold again.
-						for (int i = num + 1; i <= xing; i++)
+						for (int i = oldStars + 1; i <= xing; i++)
 						{
 							ppts.H_BuyDaoJu("Props_Money_Glod", i * 100);
 						}
@@ -1499,17 +1499,17 @@ public class PlayerProperties : MonoBehaviour
 				}
 				if (childNode.Name == "当前关卡")
 				{
-					int num2 = int.Parse(childNode.InnerText);
+					int currentLevel = int.Parse(childNode.InnerText);
 					// The unlocked level only advances when the level just played is the latest
 					// unlocked one. It stops at 50.
-					if (LevelNumber == num2)
+					if (LevelNumber == currentLevel)
 					{
-						num2++;
-						if (num2 >= 50)
+						currentLevel++;
+						if (currentLevel >= 50)
 						{
-							num2 = 50;
+							currentLevel = 50;
 						}
-						childNode.InnerText = num2.ToString();
+						childNode.InnerText = currentLevel.ToString();
 					}
 				}
 			}
@@ -1523,7 +1523,7 @@ public class PlayerProperties : MonoBehaviour
 	/// against a top-level tag. In the last case UpProperty is ignored and that tag's text is
 	/// replaced.
 	/// </summary>
-	public void UpBuy(string UpName, string UpProperty, string UpIndex)
+	public void UpBuy(string UpName, string UpProperty, string UpValue)
 	{
 		string path = MyStaticFunc.SetXMLpath("Player.xml");
 		if (File.Exists(path))
@@ -1536,11 +1536,11 @@ public class PlayerProperties : MonoBehaviour
 				{
 					if (childNode.GetAttribute("名字") == UpName)
 					{
-						foreach (XmlElement childNode2 in childNode.ChildNodes)
+						foreach (XmlElement property in childNode.ChildNodes)
 						{
-							if (childNode2.Name == UpProperty)
+							if (property.Name == UpProperty)
 							{
-								childNode2.InnerText = UpIndex;
+								property.InnerText = UpValue;
 							}
 						}
 					}
@@ -1549,18 +1549,18 @@ public class PlayerProperties : MonoBehaviour
 				{
 					if (childNode.GetAttribute("ID") == UpName)
 					{
-						foreach (XmlElement childNode3 in childNode.ChildNodes)
+						foreach (XmlElement property in childNode.ChildNodes)
 						{
-							if (childNode3.Name == UpProperty)
+							if (property.Name == UpProperty)
 							{
-								childNode3.InnerText = UpIndex;
+								property.InnerText = UpValue;
 							}
 						}
 					}
 				}
 				else if (childNode.Name == UpName)
 				{
-					childNode.InnerText = UpIndex;
+					childNode.InnerText = UpValue;
 				}
 			}
 			xmlDocument.Save(path);

@@ -2,18 +2,18 @@ using System.Collections.Generic;
 
 public class RegisterAble<KeyType, ValueType>
 {
-	private Dictionary<KeyType, ValueType> m_registed = new Dictionary<KeyType, ValueType>();
+	private Dictionary<KeyType, ValueType> m_registered = new Dictionary<KeyType, ValueType>();
 
 	protected void register (KeyType key, ValueType value)
 	{
-		m_registed [key] = value;
+		m_registered [key] = value;
 	}
 
 	protected void unregister (KeyType key)
 	{
-		if (m_registed.ContainsKey(key) == true)
+		if (m_registered.ContainsKey(key) == true)
 		{
-			m_registed.Remove(key);
+			m_registered.Remove(key);
 		}
 	}
 
@@ -22,9 +22,9 @@ public class RegisterAble<KeyType, ValueType>
 	/// </summary>
 	protected ValueType getByKey (KeyType key)
 	{
-		if (true == m_registed.ContainsKey(key))
+		if (true == m_registered.ContainsKey(key))
 		{
-			return m_registed[key];
+			return m_registered[key];
 		}
 		return default(ValueType);
 	}
@@ -34,6 +34,6 @@ public class RegisterAble<KeyType, ValueType>
 	/// </summary>
 	protected Dictionary<KeyType,ValueType>.KeyCollection getAllKeys ()
 	{
-		return m_registed.Keys;
+		return m_registered.Keys;
 	}
 }

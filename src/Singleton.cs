@@ -9,16 +9,7 @@ public class Singleton<T> where T : new()
 	{
 		if (Singleton<T>.ms_singleton == null)
 		{
-			T t1 = default(T);
-			if (t1 != null)
-			{
-				t1 = default(T);
-			}
-			else
-			{
-				t1 = new T();
-			}
-			Singleton<T>.ms_singleton = t1;
+			Singleton<T>.ms_singleton = new T();
 		}
 		return Singleton<T>.ms_singleton;
 	}
