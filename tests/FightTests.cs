@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>JOBS 18, level types 2-5: strikes by a held touch, the boss's bombs kicked back, ducks, survival.</summary>
+/// <summary>Level types 2-5: strikes by a held touch, the boss's bombs kicked back, ducks, survival.</summary>
 public class FightTests
 {
 	/// <summary>Type 2: kills of the goal's monster after the switch count and clear the level; ten kills in one touch drop the pig.</summary>

@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-/// <summary>JOBS 10, 11, 13: the lottery, the timed rewards, help, About, music, more games and quit.</summary>
+/// <summary>The lottery, the timed rewards, help, About, music, more games and quit.</summary>
 public class LotteryTests
 {
 	static readonly string[] Items = { "护盾", "冲刺", "双倍攻击", "双倍金币", "一击必杀", "磁铁" };
@@ -23,7 +23,7 @@ public class LotteryTests
 		return int.Parse(Regex.Match(screen, Regex.Escape(path) + " label \"[Xx](\\d+)\"").Groups[1].Value);
 	}
 
-	/// <summary>JOBS 10: the free draw grants an item and starts the timer; then each draw costs 2000 gold; short of gold offers the shop.</summary>
+	/// <summary>The free draw grants an item and starts the timer; then each draw costs 2000 gold; short of gold offers the shop.</summary>
 	[Fact]
 	public void LuckyDrawIsFreeThenCostsGold()
 	{
@@ -50,7 +50,7 @@ public class LotteryTests
 		}
 	}
 
-	/// <summary>JOBS 10: each miracle draw costs 156 gems and grants eight prizes and two fragments; the fourth unlocks the bride with the confirm popup.</summary>
+	/// <summary>Each miracle draw costs 156 gems and grants eight prizes and two fragments; the fourth unlocks the bride with the confirm popup.</summary>
 	[Fact]
 	public void MiracleDrawGrantsEightAndUnlocksABride()
 	{
@@ -82,7 +82,7 @@ public class LotteryTests
 		}
 	}
 
-	/// <summary>JOBS 11: the claim refuses before the timer ends, then grants the day's row and waits longer; the bundle needs 156 gems.</summary>
+	/// <summary>The claim refuses before the timer ends, then grants the day's row and waits longer; the bundle needs 156 gems.</summary>
 	[Fact]
 	public void RewardClaimWaitsForTheTimer()
 	{
@@ -111,7 +111,7 @@ public class LotteryTests
 		}
 	}
 
-	/// <summary>JOBS 13: help opens and closes, About shows the phone's text, music goes off and on, more games and quit reach the phone.</summary>
+	/// <summary>Help opens and closes, About shows the phone's text, music goes off and on, more games and quit reach the phone.</summary>
 	[Fact]
 	public void HelpAboutMusicMoreGamesQuit()
 	{

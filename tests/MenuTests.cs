@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>JOBS 3-6 (heroes, weapon, bride, skill tips) and paying through the phone.</summary>
+/// <summary>Heroes, weapon, bride, skill tips and paying through the phone.</summary>
 public class MenuTests
 {
 	/// <summary>A started game on the menu; gold and gems put in its save first when asked.</summary>
@@ -23,7 +23,7 @@ public class MenuTests
 		return g.Xml().SelectSingleNode("玩家属性/新娘[@ID='" + id + "']/" + element).InnerText;
 	}
 
-	/// <summary>JOBS 3: browse the heroes, a free and a gold star, a gem unlock, the hero's stats follow.</summary>
+	/// <summary>Browse the heroes, a free and a gold star, a gem unlock, the hero's stats follow.</summary>
 	[Fact]
 	public void Heroes()
 	{
@@ -107,7 +107,7 @@ public class MenuTests
 		}
 	}
 
-	/// <summary>JOBS 4: summon and upgrade with gold, evolve with one paid tap; stars, names and skills follow; a 5-star weapon keeps its name over a start.</summary>
+	/// <summary>Summon and upgrade with gold, evolve with one paid tap; stars, names and skills follow; a 5-star weapon keeps its name over a start.</summary>
 	[Fact]
 	public void Weapon()
 	{
@@ -132,7 +132,7 @@ public class MenuTests
 			Assert.Contains("WuQi/WeaponName0 label \"短剑\"", g.Run("wait 2", "call menuMessage Jinru", "wait 2", "call menuMessage WeaponUp", "frames 1", "show"));
 	}
 
-	/// <summary>JOBS 5: browse, propose (pays), upgrade with gold, one-tap evolve (pays), take her into a run.</summary>
+	/// <summary>Browse, propose (pays), upgrade with gold, one-tap evolve (pays), take her into a run.</summary>
 	[Fact]
 	public void Bride()
 	{
@@ -164,7 +164,7 @@ public class MenuTests
 		}
 	}
 
-	/// <summary>JOBS 6: the skill tips show the skill and lead to summon, upgrade or evolve.</summary>
+	/// <summary>The skill tips show the skill and lead to summon, upgrade or evolve.</summary>
 	[Fact]
 	public void SkillTips()
 	{

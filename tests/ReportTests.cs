@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 9: the item buttons, winning and losing a level (JOBS 17, 19, 20).</summary>
+/// <summary>The item buttons, winning and losing a level.</summary>
 public class ReportTests
 {
 	static Player P { get { return RunTests.P; } }
@@ -15,7 +15,7 @@ public class ReportTests
 		return g.Run("wait 2", "show");
 	}
 
-	/// <summary>JOBS 17: before level 2 the items are locked; with stock an item is used and saved; without, 5 cost 50 gems.</summary>
+	/// <summary>Before level 2 the items are locked; with stock an item is used and saved; without, 5 cost 50 gems.</summary>
 	[Fact]
 	public void ItemButtons()
 	{
@@ -49,7 +49,7 @@ public class ReportTests
 		}, "GuidesState3", "1", "宝石", "50", "磁铁", "1", "冲刺", "1", "护盾", "1", "双倍金币", "1", "双倍攻击", "1", "一击必杀", "1");
 	}
 
-	/// <summary>JOBS 19: the goal met opens the WIN report; stars and star gold are saved, the next level opens; Next goes to the map.</summary>
+	/// <summary>The goal met opens the WIN report; stars and star gold are saved, the next level opens; Next goes to the map.</summary>
 	[Fact]
 	public void WinSavesStarsPaysAndOpensTheNextLevel()
 	{
@@ -75,7 +75,7 @@ public class ReportTests
 		});
 	}
 
-	/// <summary>JOBS 19: replaying a level for no more stars pays no star gold and opens nothing; VIP pays 3 x 33; replay reloads the run.</summary>
+	/// <summary>Replaying a level for no more stars pays no star gold and opens nothing; VIP pays 3 x 33; replay reloads the run.</summary>
 	[Fact]
 	public void ReplayedWinWithVip()
 	{
@@ -92,7 +92,7 @@ public class ReportTests
 		}, "VIP", "1", "当前关卡", "3", "所有关卡/关卡[1]/星星", "3");
 	}
 
-	/// <summary>JOBS 20: HP 0 opens the FAIL report; the revive (free before the battle step) refills HP; leaving keeps the coins.</summary>
+	/// <summary>HP 0 opens the FAIL report; the revive (free before the battle step) refills HP; leaving keeps the coins.</summary>
 	[Fact]
 	public void LoseReviveAndLeave()
 	{
@@ -126,7 +126,7 @@ public class ReportTests
 		});
 	}
 
-	/// <summary>JOBS 20: after the battle step a revive spends a free revive, else 20 gems, else offers the shop.</summary>
+	/// <summary>After the battle step a revive spends a free revive, else 20 gems, else offers the shop.</summary>
 	[Fact]
 	public void ReviveCosts()
 	{

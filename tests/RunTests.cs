@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 8: the level map, entering a level, the run and pause (JOBS 14, 15, 16, 21).</summary>
+/// <summary>The level map, entering a level, the run and pause.</summary>
 public class RunTests
 {
 	/// <summary>
@@ -28,7 +28,7 @@ public class RunTests
 
 	internal static Player P { get { return Player.MyStaticPlayer; } }
 
-	/// <summary>JOBS 14, 15: the map shows the save's stars and locks; a cell shows its goal; entering takes 6 stamina.</summary>
+	/// <summary>The map shows the save's stars and locks; a cell shows its goal; entering takes 6 stamina.</summary>
 	[Fact]
 	public void MapShowsTheSaveAndEnteringTakesStamina()
 	{
@@ -51,7 +51,7 @@ public class RunTests
 		}, "当前关卡", "3", "所有关卡/关卡[1]/星星", "2");
 	}
 
-	/// <summary>JOBS 15: short of stamina the stamina panel opens instead; unlimited stamina takes none.</summary>
+	/// <summary>Short of stamina the stamina panel opens instead; unlimited stamina takes none.</summary>
 	[Fact]
 	public void StaminaShortOrUnlimited()
 	{
@@ -70,7 +70,7 @@ public class RunTests
 		}, "体力", "5", "无限体力", "1");
 	}
 
-	/// <summary>JOBS 16: the run moves by itself; D and A (and swipes) change lanes, W jumps, S slides; coins count; an obstacle costs HP.</summary>
+	/// <summary>The run moves by itself; D and A (and swipes) change lanes, W jumps, S slides; coins count; an obstacle costs HP.</summary>
 	[Fact]
 	public void RunLanesJumpSlideCoinsAndAHit()
 	{
@@ -105,7 +105,7 @@ public class RunTests
 		});
 	}
 
-	/// <summary>JOBS 16: sprinting, the runner takes the coins in its lane as a plain run does (Unity's 0.02 s physics steps).</summary>
+	/// <summary>Sprinting, the runner takes the coins in its lane as a plain run does (Unity's 0.02 s physics steps).</summary>
 	[Fact]
 	public void SprintTakesTheCoinsInItsLane()
 	{
@@ -125,7 +125,7 @@ public class RunTests
 		}, "GuidesState3", "1", "冲刺", "1");
 	}
 
-	/// <summary>JOBS 16: in a collect level the goal's item is taken within 1.5 m of the runner, in a side lane too (past the player's box).</summary>
+	/// <summary>In a collect level the goal's item is taken within 1.5 m of the runner, in a side lane too (past the player's box).</summary>
 	[Fact]
 	public void ASideLaneTakesTheGoalsItem()
 	{
@@ -144,7 +144,7 @@ public class RunTests
 		});
 	}
 
-	/// <summary>JOBS 21: pause freezes the run, resume counts down from 3, losing focus pauses, leaving keeps the coins.</summary>
+	/// <summary>Pause freezes the run, resume counts down from 3, losing focus pauses, leaving keeps the coins.</summary>
 	[Fact]
 	public void PauseResumeAndLeave()
 	{

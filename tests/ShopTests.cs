@@ -53,7 +53,7 @@ public class ShopTests
 		return g.Run("call MenuMessage ZhanTing", "call MenuMessage backMenu", "wait 2", "call menuMessage Jinru", "wait 2", "show");
 	}
 
-	/// <summary>JOBS 7: an unpaid purchase grants nothing and closes the spinner; paid gold, gems and the 7-day pack are granted and saved.</summary>
+	/// <summary>An unpaid purchase grants nothing and closes the spinner; paid gold, gems and the 7-day pack are granted and saved.</summary>
 	[Fact]
 	public void ShopGrantsOnlyWhatThePhoneSaysIsPaid()
 	{
@@ -96,7 +96,7 @@ public class ShopTests
 		}
 	}
 
-	/// <summary>JOBS 8: the tier's perks from Vip_vip; buying pays; the daily claim grants them once; the upgrade waits for the claim.</summary>
+	/// <summary>The tier's perks from Vip_vip; buying pays; the daily claim grants them once; the upgrade waits for the claim.</summary>
 	[Fact]
 	public void VipBuyClaimAndUpgrade()
 	{
@@ -136,7 +136,7 @@ public class ShopTests
 		}
 	}
 
-	/// <summary>JOBS 9: stamina comes back one point per 300 s on the menu, time away counts; 10 for 2000 gold up to 100; unlimited for 70 gems.</summary>
+	/// <summary>Stamina comes back one point per 300 s on the menu, time away counts; 10 for 2000 gold up to 100; unlimited for 70 gems.</summary>
 	[Fact]
 	public void StaminaRegainAndPurchases()
 	{
@@ -173,7 +173,7 @@ public class ShopTests
 		}
 	}
 
-	/// <summary>JOBS 12: on a new day (focus back after a day away, or a start) the 7-day pack grants its day to an owner and the VIP claim opens again; not twice a day.</summary>
+	/// <summary>On a new day (focus back after a day away, or a start) the 7-day pack grants its day to an owner and the VIP claim opens again; not twice a day.</summary>
 	[Fact]
 	public void NewDayGrantsThePackAndReopensTheVipClaim()
 	{

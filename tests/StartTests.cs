@@ -3,7 +3,7 @@ using Xunit;
 
 public class StartTests
 {
-	/// <summary>JOBS 1: the first start writes Player.xml, loads it, fills the bar and opens MeunMain; a second start loads the same save.</summary>
+	/// <summary>The first start writes Player.xml, loads it, fills the bar and opens MeunMain; a second start loads the same save.</summary>
 	[Fact]
 	public void FirstStartMakesTheSaveAndSecondStartLoadsIt()
 	{
@@ -33,7 +33,7 @@ public class StartTests
 		}
 	}
 
-	/// <summary>JOBS 2: Jinru opens the menu, Back returns to the title; Back from a sub-panel returns to the menu.</summary>
+	/// <summary>Jinru opens the menu, Back returns to the title; Back from a sub-panel returns to the menu.</summary>
 	[Fact]
 	public void TitleAndMenu()
 	{

@@ -6,7 +6,7 @@ public class TutorialTests
 	const string Hand = "Camera/ButtonGuideWindow/Guide/xiaoshou(Clone) sprite xiaoshou";
 	const string MapHand = "GuanKaUI(Clone)/LevelGuideWindow(Clone)/AnchorGuanKa/xiaoshou(Clone) sprite xiaoshou";
 
-	/// <summary>JOBS 22, menu steps: start game, level 1 cell, challenge; then upgrade, free upgrade, return; each saved and gone after a restart.</summary>
+	/// <summary>Menu steps: start game, level 1 cell, challenge; then upgrade, free upgrade, return; each saved and gone after a restart.</summary>
 	[Fact]
 	public void MenuStepsInOrder()
 	{
@@ -66,7 +66,7 @@ public class TutorialTests
 		}
 	}
 
-	/// <summary>JOBS 22, run steps: the won level-1 report's next hand saves the level step; the in-run tip (event 17) freezes time until clicked, at level 1's start and level 2's switch.</summary>
+	/// <summary>Run steps: the won level-1 report's next hand saves the level step; the in-run tip (event 17) freezes time until clicked, at level 1's start and level 2's switch.</summary>
 	[Fact]
 	public void NextOnTheReportAndInRunTip()
 	{
